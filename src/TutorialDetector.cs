@@ -1,0 +1,107 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows tutorial hints: an attack hint on level 0 and a radar and jump hint on level 1. The radar
+/// is kept off until gameplay begins.
+/// </summary>
+public class TutorialDetector : MonoBehaviour
+{
+    Image AttackButtonImage;
+    Image JumpButtonImage;
+
+    Text jumpText;
+    Text t;
+
+    /// <summary>
+    /// Counts attack hints shown. On level 0 only the first enemy contact shows one.
+    /// </summary>
+    int i;
+	bool call;
+    // Use this for initialization
+    void Awake()
+    {
+        i = 0; //number of attacks count
+        // Needs a Radar in the scene when Awake runs.
+        GameObject.FindObjectOfType<Radar>().enabled = false;
+        
+        if(UserPrefs.currentLevel == 0)
+        {
+            AttackButtonImage = GameObject.Find("AttackNowImage").GetComponent<Image>();
+            t = GameObject.Find("AttackNowText").GetComponent<Text>();
+            JumpButtonImage = GameObject.Find("JumpNowImage").GetComponent<Image>();
+            jumpText = GameObject.Find("JumpNowText").GetComponent<Text>();
+
+        }
+    }
+
+    //Turns the radar on and shows its hint on the second level
+    void EnableRadar()
+    {
+        GameObject.FindObjectOfType<Radar>().enabled = true;
+        if (UserPrefs.currentLevel == 1)
+        {
+            // The radar hint shows only on level 1 and hides after 2.5 seconds.
+            GameObject.Find("RadarImage").GetComponent<Image>().enabled = true;
+            GameObject.Find("RadarText").GetComponent<Text>().enabled = true;
+            Invoke("DisbaleRadarTutorial", 2.5f);
+        }
+    }
+
+    void DisbaleRadarTutorial()
+    {
+        GameObject.Find("RadarImage").GetComponent<Image>().enabled = false;
+        GameObject.Find("RadarText").GetComponent<Text>().enabled = false;
+    }
+
+	// Update is called once per frame
+	void Update () {
+        // call makes this run once, on the first frame the game is in GAMEPLAY. The radar turns on
+        // 2 seconds later.
+        if (!call && SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY)
+        {
+            call = true;
+            Invoke("EnableRadar", 2f);
+            // The jump hint objects are found here as well, so on levels other than 0 they are
+            // found once gameplay starts.
+            JumpButtonImage = GameObject.Find("JumpNowImage").GetComponent<Image>();
+            jumpText = GameObject.Find("JumpNowText").GetComponent<Text>();
+        }
+	}
+
+    void OnTriggerStay(Collider collide)
+    {
+        if(UserPrefs.currentLevel == 0 && i ==0 && collide.gameObject.CompareTag("Enemy"))
+        {
+            
+            i++;
+            
+            AttackButtonImage.enabled = true;
+            t.enabled = true;
+            
+            Invoke("DisableNow", 2.5f);
+        }
+
+        // Repeats on every stay frame near a dead enemy, so each frame queues another DisableJump.
+        if(UserPrefs.currentLevel == 1 && collide.gameObject.CompareTag("Enemy"))
+        {
+            if(collide.gameObject.GetComponent<EnemyHealth>().checkDeath()){
+                JumpButtonImage.enabled = true;
+                jumpText.enabled = true;              
+                Invoke("DisableJump", 4.5f);
+            }
+        }
+    }
+
+    void DisableNow()
+    {
+        AttackButtonImage.enabled = false;
+        t.enabled = false;
+    }
+
+    void DisableJump()
+    {
+        JumpButtonImage.enabled = false;
+        jumpText.enabled = false;
+    }
+}

@@ -1,0 +1,68 @@
+using UnityEngine;
+
+public class enemyDirection : MonoBehaviour {
+
+    public bool isActive;
+    private bool getEnemy;
+    private GameObject temp;
+
+    // Use this for initialization
+    void Start () {
+        // The marker is shown only on levels 1 to 4. From level 5 on it stays inactive.
+        if(UserPrefs.currentLevel > 4)
+        {
+            gameObject.transform.GetChild(0).gameObject.SetActive(false);
+            isActive = false;
+        }
+        else
+        {
+            gameObject.transform.GetChild(0).gameObject.SetActive(true);
+            isActive = true;
+        }
+	}
+	
+	void FixedUpdate () {
+        if(isActive)
+        {
+            if(temp == null)
+            {
+                // The child arrow stays hidden until an enemy is found.
+                gameObject.transform.GetChild(0).gameObject.SetActive(false);
+                temp = LookForEnemy();
+            }
+            // Carrying something in the mouth takes priority, and the marker then points at the
+            // den.
+            if(GameObject.FindGameObjectWithTag("CougarDetect").GetComponent<NPCDetectorCougarEdition>().GrabedObejctInMouth != null)
+            {
+                transform.LookAt(GameObject.FindGameObjectWithTag("Den").transform.position);
+            }
+            else if(temp != null)
+            {
+                if(!gameObject.transform.GetChild(0).gameObject.activeInHierarchy)
+                {
+                    gameObject.transform.GetChild(0).gameObject.SetActive(true);
+                }
+                if(!temp.GetComponent<EnemyHealth>().checkDeath())
+                {
+                    transform.LookAt(temp.transform.position);
+                }
+                else
+                {
+                    temp = LookForEnemy();
+                }
+            }
+        }
+	}
+
+    GameObject LookForEnemy()
+    {
+        GameObject[] enemys = GameObject.FindGameObjectsWithTag("Enemy");
+        // This returns the first Enemy-tagged object, not the nearest one, or null when there are
+        // none.
+        foreach(GameObject e in enemys)
+        {
+            return e;
+        }
+        return null;
+    }
+}
