@@ -6,11 +6,11 @@ using UnityEngine;
 /// </summary>
 public class ChangePathFrontColliderTrigger : MonoBehaviour
 {
-	private RandomTargetSelection obj;
+	private IdleToRunAnimal obj;
 	// Use this for initialization
 	void Awake ()
 	{
-		obj = GetComponentInParent <RandomTargetSelection> ();
+		obj = GetComponentInParent <IdleToRunAnimal> ();
 	}
 	
 	// Update is called once per frame
@@ -23,7 +23,7 @@ public class ChangePathFrontColliderTrigger : MonoBehaviour
 	{
 		if (Collide.CompareTag("Player") && obj.DontRunChildTrigger == false)
 		{
-			obj.GenerateRandomNumber();
+			obj.GenrateRandomPath();
 		}
 	}
 }

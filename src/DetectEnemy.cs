@@ -1,10 +1,7 @@
 using UnityEngine;
 using RAIN.Memory;
-using RAIN.Entities;
-using RAIN.Perception;
 using RAIN.Core;
 #pragma warning disable 0219 // The variable is assigned but never used
-using RAIN.Action;
 #pragma warning restore 0219 // The variable is assigned but never used
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using RAIN.Core;
 using RAIN.Memory;
-using RAIN.Entities;
-using RAIN.Action;
 
 /// <summary>
 /// When the enemy's AI sets "fight", this hits whatever its "Enemy" memory holds, at most once per

@@ -421,11 +421,10 @@ public class EventHandler : MonoBehaviour
     public void OnAttackDown()
     {
         player.GetComponent<PlayerController>().MeleeAttack();
-		// Acts on NPCDetector, a different component from NPCDetectByCougar.
 		Invoke("DisbaleKillIt", 1.042f);
     }
     void DisbaleKillIt() {
-        FindObjectOfType<NPCDetector>().KillIt = false;
+        FindObjectOfType<NPCDetectorCougarEdition>().KillIt = false;
     }
 
     public void OnAttackUp()
@@ -502,6 +501,7 @@ public class EventHandler : MonoBehaviour
             newControl = 1;
 
         UserPrefs.currentCameraControl = newControl;
+        FindObjectOfType<SmoothFollow>().SetCameraAngle();
 
         SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);
     }

@@ -217,9 +217,9 @@ public class NPCDetectorCougarEdition : MonoBehaviour
             GrabedObejctInMouth.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
             GrabedObejctInMouth.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX;
             GrabedObejctInMouth.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
-            if(GrabedObejctInMouth.GetComponent<RandomTargetSelection>())
+            if(GrabedObejctInMouth.GetComponent<IdleToRunAnimal>())
             {
-                GrabedObejctInMouth.GetComponent<RandomTargetSelection>().enabled = false;
+                GrabedObejctInMouth.GetComponent<IdleToRunAnimal>().enabled = false;
             }
             Destroy(Instantiate(Resources.Load("Effects/Blood"), GrabedObejctInMouth.gameObject.transform.position, Quaternion.identity), 1);
             GrabedObejctInMouth = null;

@@ -29,7 +29,7 @@ public class Player : MonoBehaviour {
 
 		#region local_veriale
 			private PlayerController control;
-			private NPCDetector Dectect;
+			private NPCDetectorCougarEdition Dectect;
 			private GameObject TutorialpopUp;
 			private float turnSpeed = 60.0f;
 			private float Gravity = 200.0f; 
@@ -76,7 +76,7 @@ public class Player : MonoBehaviour {
 
 		public void InitializeComponents(){
 
-				Dectect = FindObjectOfType<NPCDetector>();
+				Dectect = FindObjectOfType<NPCDetectorCougarEdition>();
 				control = FindObjectOfType<PlayerController>();
 
 			playerObject = this.gameObject;

@@ -1,9 +1,5 @@
 using UnityEngine;
 using RAIN.Core;
-using RAIN.Action;
-using RAIN.Animation;
-using RAIN.Navigation.Graph;
-using RAIN.Motion;
 
 public class PlayerChoiceHandler : MonoBehaviour
 {

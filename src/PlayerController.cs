@@ -163,6 +163,8 @@ public class PlayerController : Player
         }
     }
 
+    void SetFree() { isAttack = false; }
+
     public void run()
     {
         // code for defining running behavior

@@ -1,10 +1,5 @@
 using UnityEngine;
 using RAIN.Core;
-using RAIN.Action;
-using RAIN.Animation;
-using RAIN.Navigation.Graph;
-using RAIN.Motion;
-using DG.Tweening;
 /// <summary>
 /// Tracks which unit the menu edits: 0 main view, 1 player, 2 partner 1, 3 partner 2. Other menu
 /// scripts read UnitActive each time they act.

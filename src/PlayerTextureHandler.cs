@@ -1,6 +1,5 @@
 using UnityEngine;
 using RAIN.Core;
-using RAIN.Animation;
 
 /// <summary>
 /// Swaps fur (material slot 0) and body (slot 1) on the menu models. fur and body are indexed by

@@ -110,6 +110,10 @@ public class SelectionMenuButtonHandler : MonoBehaviour {
         {
             Instantiate(Resources.Load("uGUIMenus/UnlockLevel9"));
         }
+        else if (sender.name.Equals("btn_Buy"))
+        {
+            Instantiate(Resources.Load("uGUIMenus/BuyPopup"));
+        }
         else if (sender.name.Equals("btn_FreeCoin"))
         {
             UnityAdsHelper.ShowAd("rewardedVideoZone");

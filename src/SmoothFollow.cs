@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using ChartboostSDK;
 /// <summary>
 /// Keeps the camera exactly distance units behind target, easing its rotation toward the target's.
 /// It also spawns the player and partners.

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>
+/// On the "Manager" object: hides the score event (bg_Event) two seconds after ScoreManager shows
+/// it. A new score restarts the two seconds.
+/// </summary>
+public class ScoreEventManager : MonoBehaviour {
+
+	public void HideScore()
+	{
+		CancelInvoke("Hide");
+		Invoke("Hide", 2f);
+	}
+
+	void Hide()
+	{
+		GameObject bg = GameObject.FindWithTag(Tags.bg_Event);
+		if (bg)
+			bg.GetComponent<CanvasGroup>().alpha = 0f;
+	}
+}

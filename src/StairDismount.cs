@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The ragdoll's main script, referenced by RagdollPartScript.
+/// </summary>
+public class StairDismount : MonoBehaviour {
+}

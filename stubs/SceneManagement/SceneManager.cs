@@ -1,0 +1,18 @@
+// Stands in for UnityEngine.SceneManagement.SceneManager. The scene files are missing, so the stand-in-only
+// Register(name, buildIndex, build) records the code that builds each scene; LoadScene is LoadLevel.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.SceneManagement
+{
+	public static class SceneManager
+	{
+		static readonly Dictionary<string, KeyValuePair<int, Action>> scenes = new Dictionary<string, KeyValuePair<int, Action>>();
+
+		public static void Register(string name, int buildIndex, Action build) => scenes[name] = new KeyValuePair<int, Action>(buildIndex, build);
+		public static void LoadScene(string name) => Application.LoadLevel(name);
+		internal static Action Find(string name) { KeyValuePair<int, Action> s; return scenes.TryGetValue(name, out s) ? s.Value : null; }
+		internal static int Index(string name) => scenes[name].Key;
+		internal static string Name(int index) { foreach (var s in scenes) if (s.Value.Key == index) return s.Key; return null; }
+	}
+}

@@ -1,0 +1,32 @@
+// Stands in for UnityEngine.Time: the engine stand-in's clock, 1/60 s of real time a frame, scaled by
+// timeScale (0 stops time: deltaTime 0, no fixed steps, nothing falls due). deltaTime in FixedUpdate is
+// fixedDeltaTime, as in Unity.
+namespace UnityEngine
+{
+	public static class Time
+	{
+		internal static double now, unscaled;
+		internal static float delta, unscaledDelta;
+		internal static bool inFixed;
+		static float scale = 1f;
+
+		public static float time => (float)now;
+		public static float deltaTime => inFixed ? fixedDeltaTime : delta;
+		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
+		public static float unscaledTime => (float)unscaled;
+		public static float realtimeSinceStartup => (float)unscaled;
+		public static int frameCount { get; private set; }
+
+		internal static void Advance(double seconds)
+		{
+			frameCount++;
+			unscaled += seconds;
+			unscaledDelta = (float)seconds;
+			delta = (float)(seconds * scale);
+			now += seconds * scale;
+		}
+
+		internal static void Reset() { now = unscaled = 0; delta = unscaledDelta = 0f; scale = 1f; frameCount = 0; inFixed = false; fixedDeltaTime = 0.02f; }
+	}
+}
