@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Tells whether the player is in a trigger tagged "Water". Entering it switches to swimming;
-/// leaving it goes back to running or walking, as the run button (isRun) last chose.
+/// Tells whether the player is in a trigger tagged "Water"; isRun keeps what the run button last chose.
 /// </summary>
 public class PlayerIsOnLandOrWater : MonoBehaviour {
 
@@ -14,26 +13,12 @@ public class PlayerIsOnLandOrWater : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		if (other.CompareTag("Water"))
-		{
 			OnWater = true;
-			PlayerController controller = GetComponent<PlayerController>();
-			if (controller)
-				controller.swim();
-		}
 	}
 
 	void OnTriggerExit(Collider other)
 	{
 		if (other.CompareTag("Water"))
-		{
 			OnWater = false;
-			PlayerController controller = GetComponent<PlayerController>();
-			if (!controller)
-				return;
-			if (isRun)
-				controller.run();
-			else
-				controller.walk();
-		}
 	}
 }

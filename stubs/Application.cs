@@ -12,7 +12,6 @@ namespace UnityEngine
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; } = "";
 		public static void LoadLevel(string name) => Engine.pendingScene = name;
-		public static void LoadLevel(int index) => Engine.pendingScene = SceneManager.Name(index) ?? "#" + index;
 		public static void OpenURL(string url) => Console.WriteLine("[url] " + url);
 		public static string persistentDataPath
 		{

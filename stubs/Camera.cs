@@ -11,7 +11,7 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f;
+		public float fieldOfView = 60f;
 		public RenderTexture targetTexture;
 		public float aspect => (float)Screen.width / Screen.height;
 

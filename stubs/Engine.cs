@@ -41,31 +41,21 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.Advance(1.0 / 60.0);
-			StartPass();
+			for (int round = 0; round < 10 && Each(b => b.onEnabled && !b.started, b => { b.started = true; Call(b, "Start", null, false); }) > 0; round++) { }
 			fixedClock += Time.delta;
 			while (fixedClock >= Time.fixedDeltaTime - 1e-9)
 			{
 				fixedClock -= Time.fixedDeltaTime;
 				Time.inFixed = true;
-				try { Each("FixedUpdate"); } finally { Time.inFixed = false; }
+				try { Send("FixedUpdate"); } finally { Time.inFixed = false; }
 				Physics.Step();
 				Coroutine.Pass(true);
 			}
-			Each("Update");
+			Send("Update");
 			Coroutine.Pass(false);
 			InvokePass();
-			Each("LateUpdate");
-			for (int i = 0; i < objects.Count; i++)
-			{
-				GameObject go = objects[i];
-				if (go.destroyed || !go.activeInHierarchy) continue;
-				for (int j = 0; j < go.comps.Count; j++)
-				{
-					Behaviour b = go.comps[j] as Behaviour;
-					if (b is IFrameHook && b.en && !b.destroyed)
-						try { ((IFrameHook)b).AfterLateUpdate(); } catch (Exception e) { Debug.LogException(e); }
-				}
-			}
+			Send("LateUpdate");
+			Each(b => b is IFrameHook && b.en, b => { try { ((IFrameHook)b).AfterLateUpdate(); } catch (Exception e) { Debug.LogException(e); } });
 			Predicate<KeyValuePair<Object, double>> due = d => d.Value <= Time.now + 1e-6;
 			var now = destroys.FindAll(due);
 			destroys.RemoveAll(due);
@@ -86,37 +76,22 @@ namespace UnityEngine
 			Application.loadedLevel = 0; Application.loadedLevelName = "";
 		}
 
-		static void StartPass()
-		{
-			for (int round = 0, started = 1; started > 0 && round < 10; round++)
-			{
-				started = 0;
-				for (int i = 0; i < objects.Count; i++)
-				{
-					GameObject go = objects[i];
-					for (int j = 0; j < go.comps.Count && !go.destroyed && go.activeInHierarchy; j++)
-					{
-						Behaviour b = go.comps[j] as Behaviour;
-						if (b == null || !b.onEnabled || b.started || b.destroyed) continue;
-						b.started = true;
-						started++;
-						Call(b, "Start", null, false);
-					}
-				}
-			}
-		}
+		static void Send(string message) { Each(b => b.started && b.en, b => Call(b, message, null, false)); }
 
-		static void Each(string message)
+		// Acts on the picked behaviours of active live objects; returns how many.
+		static int Each(Func<Behaviour, bool> pick, Action<Behaviour> act)
 		{
+			int n = 0;
 			for (int i = 0; i < objects.Count; i++)
 			{
 				GameObject go = objects[i];
 				for (int j = 0; j < go.comps.Count && !go.destroyed && go.activeInHierarchy; j++)
 				{
 					Behaviour b = go.comps[j] as Behaviour;
-					if (b != null && b.started && b.en && !b.destroyed) Call(b, message, null, false);
+					if (b != null && !b.destroyed && pick(b)) { n++; act(b); }
 				}
 			}
+			return n;
 		}
 
 		static void InvokePass()

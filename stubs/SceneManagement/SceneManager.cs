@@ -13,6 +13,5 @@ namespace UnityEngine.SceneManagement
 		public static void LoadScene(string name) => Application.LoadLevel(name);
 		internal static Action Find(string name) { KeyValuePair<int, Action> s; return scenes.TryGetValue(name, out s) ? s.Value : null; }
 		internal static int Index(string name) => scenes[name].Key;
-		internal static string Name(int index) { foreach (var s in scenes) if (s.Value.Key == index) return s.Key; return null; }
 	}
 }
