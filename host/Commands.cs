@@ -58,7 +58,7 @@ public static class Commands
 			case "send": Send(w, o); break;
 			case "wait": Engine.Run(float.Parse(w[1], Inv)); break;
 			case "show": o.Write(Show()); break;
-			case "quit": break;
+			case "quit": GameHost.Quit(); break;
 			default: o.WriteLine("unknown command: " + cmd); break;
 		}
 	}
@@ -174,6 +174,11 @@ public static class Commands
 				s.AppendLine("wolf " + V(wolf.transform.position) + " heading " + wolf.transform.eulerAngles.y.ToString("F0", Inv)
 					+ (hud != null && hud.playerHealthBar != null ? " | health " + hud.playerHealthBar.fillAmount.ToString("F2", Inv) : ""));
 		}
+		SoundManager sound = Object.FindObjectOfType<SoundManager>();
+		if (sound != null && sound.BackgroundSoundSource != null && sound.BackgroundSoundSource.mute)
+			s.AppendLine("music muted");
+		if (menu && Camera.main != null)
+			s.AppendLine("camera " + V(Camera.main.transform.position));
 		s.AppendLine("texts:");
 		foreach (Text t in Object.FindObjectsOfType<Text>())
 			if (t.gameObject.activeInHierarchy && t.enabled && !string.IsNullOrEmpty(t.text))
@@ -184,6 +189,15 @@ public static class Commands
 			if (!b.gameObject.activeInHierarchy) continue;
 			Image img = b.GetComponent<Image>();
 			(Clickable(b) ? on : off).Add(b.name + (img != null && img.sprite != null ? " [" + img.sprite.name + "]" : ""));
+		}
+		if (menu)
+		{
+			// The menu's plain images on screen (lock badges, the coin icon, the restore notice).
+			List<string> images = new List<string>();
+			foreach (Image img in Object.FindObjectsOfType<Image>())
+				if (img.enabled && img.gameObject.activeInHierarchy && img.GetComponent<Button>() == null)
+					images.Add(img.name);
+			s.AppendLine("images: " + string.Join(", ", images));
 		}
 		s.AppendLine("buttons: " + string.Join(", ", on));
 		if (off.Count > 0) s.AppendLine("not clickable: " + string.Join(", ", off));

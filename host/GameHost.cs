@@ -1,5 +1,5 @@
 // The start: registers what Unity would load from the build (scenes, Resources prefabs, the asset
-// hooks) and loads the first scene.
+// hooks) and loads the first scene; Quit sends what Unity sends when the game ends.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -16,5 +16,12 @@ public static class GameHost
 		// The load happens at the end of the first frame; the second is the menu's first (Start).
 		Engine.Frame();
 		Engine.Frame();
+	}
+
+	// Unity's quit: every active object gets OnApplicationQuit.
+	public static void Quit()
+	{
+		foreach (GameObject go in Object.FindObjectsOfType<GameObject>())
+			go.SendMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -129,12 +129,3 @@ public static class Hooks
 		}
 	}
 }
-
-// The bullet prefab's flight (its physics in the game): straight ahead, 20 units a second.
-public class BulletFlight : MonoBehaviour
-{
-	void Update()
-	{
-		transform.Translate(0, 0, 20 * Time.deltaTime);
-	}
-}

@@ -31,20 +31,20 @@ public static class MenuScene
 		lights.Pos2 = B.Obj("Pos2", l).transform;
 		lights.Pos3 = B.Obj("Pos3", l).transform;
 
-		// The 3D line-up: three wolves (unit models 1..3) in their slots, the front spot before the
-		// selection camera, and the points off screen where a wolf sent back reappears.
+		// The 3D line-up: three wolves (unit models 1..3) in their slots on a rise (so the front wolf
+		// does not hide the middle one from the camera), the front spot before the selection camera,
+		// and the points off screen where a wolf sent back reappears.
 		WolfSelectionScript line = B.Add<WolfSelectionScript>("WolfSelection");
-		line.camPos = selCam;
+		line.camPos = selCam; // a wolf sent back walks to 5 units short of this z
 		line.camViewPos = B.Obj("CamViewPos", line.transform, new Vector3(0, 0, 4));
 		line.WolfPositions = new GameObject[3];
 		line.RespawnPositions = new GameObject[3];
 		Transform players = B.Obj("MenuPlayers").transform;
 		SkinnedMeshRenderer[] bodies = new SkinnedMeshRenderer[3];
-		PlayerTextureHandler[] dressers = new PlayerTextureHandler[3];
 		Material[] fur = Materials("Fur", Skins), body = Materials("Body", Skins);
 		for (int i = 0; i < 3; i++)
 		{
-			Vector3 slot = new Vector3(3 * i - 3, 0, -2);
+			Vector3 slot = new Vector3(3 * i - 3, 1, -2);
 			line.WolfPositions[i] = B.Obj("WolfPos" + (i + 1), line.transform, slot);
 			line.RespawnPositions[i] = B.Obj("RespawnPos" + (i + 1), line.transform, slot + new Vector3(6 * i - 6, 0, -12));
 			GameObject wolf = B.Obj("Wolf_" + (i + 1), players, slot, "Player");
@@ -52,11 +52,12 @@ public static class MenuScene
 			wolf.AddComponent<Animator>();
 			bodies[i] = wolf.AddComponent<SkinnedMeshRenderer>();
 			bodies[i].materials = new Material[] { fur[0], body[0] };
-			dressers[i] = wolf.AddComponent<PlayerTextureHandler>();
-			dressers[i].UnitId = i + 1;
-			dressers[i].fur = fur;
-			dressers[i].body = body;
-			dressers[i].Objects = bodies;
+			// Each model dresses its own unit on load (UnitId); any of them swaps a unit's skin.
+			PlayerTextureHandler dresser = wolf.AddComponent<PlayerTextureHandler>();
+			dresser.UnitId = i + 1;
+			dresser.fur = fur;
+			dresser.body = body;
+			dresser.Objects = bodies;
 		}
 
 		Cats();
@@ -72,12 +73,16 @@ public static class MenuScene
 
 		// Menu 1: the main menu.
 		GameObject main = B.Add<Canvas>("MainMenu").gameObject;
-		main.AddComponent<PartnerEnableOrDisable>();
 		MenuManager menus = B.Add<MenuManager>("MenuManager");
 		B.Wire(B.Button("btn_Start", main.transform), menus, "SwitchNextMenu");
 		Listener("btn_Twitter", main.transform);
-		B.Text("PartNer_Menu 1", main.transform, "Partner 1");
-		B.Text("PartNer_Menu 2", main.transform, "Partner 2");
+		// The partner menus start hidden (wired, as Find misses hidden objects); PartnerEnableOrDisable
+		// shows them by progress on every load.
+		PartnerEnableOrDisable partners = main.AddComponent<PartnerEnableOrDisable>();
+		partners.p1 = B.Text("PartNer_Menu 1", main.transform, "Partner 1").gameObject;
+		partners.p2 = B.Text("PartNer_Menu 2", main.transform, "Partner 2").gameObject;
+		partners.p1.SetActive(false);
+		partners.p2.SetActive(false);
 		GameObject tweet = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("uGUIMenus/TweetPopup"));
 		tweet.name = "TweetPopup";
 		tweet.transform.parent = main.transform;

@@ -130,6 +130,7 @@ public static class PlayScene
 		manager.AddComponent<AdsShowMethod>();
 		manager.AddComponent<DeviceSpecificationCheck>();
 		manager.AddComponent<TempGamePlayButtonScipt>();
+		World.Build();
 	}
 
 	// A HUD button with the CanvasGroup that PauseResume and the grab button switch.
@@ -252,7 +253,6 @@ public static class PlayScene
 		B.Box(b, new Vector3(0.5f, 0.5f, 0.5f), true);
 		b.AddComponent<Rigidbody>().isKinematic = true;
 		b.AddComponent<BulletControl>();
-		b.AddComponent<BulletFlight>();
 		return b;
 	}
 

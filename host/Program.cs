@@ -1,5 +1,5 @@
 // The console start: loads the menu, then runs each line of standard input as a host command
-// (see Commands) until "quit" or the end of the input.
+// (see Commands) until "quit" or the end of the input, then quits as Unity does (OnApplicationQuit).
 using System;
 
 public static class Program
@@ -10,5 +10,6 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 			Commands.Execute(line, Console.Out);
+		GameHost.Quit();
 	}
 }

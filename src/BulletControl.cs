@@ -16,6 +16,9 @@ public class BulletControl : MonoBehaviour {
 	
 	void FixedUpdate()
 	{
+		transform.Translate(0, 0, speed);
+		if (Time.time - startTime > secondUntilDestroy)
+			Destroy(gameObject);
 	}
 
 	void OnTriggerEnter(Collider collision)

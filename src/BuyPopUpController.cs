@@ -34,14 +34,15 @@ public class BuyPopUpController : MonoBehaviour {
 		// With UnitActive 0, buyText keeps whatever text it already had.
 		if(FindObjectOfType<PlayerMenuSelection>().UnitActive != 0){
 
-			// The price comes from PLAYER_PRICES indexed by playerID, but only IDs 1 and 2 show
-			// it.
-			coinsUnlockText = "Unlock Texture\nfor\n\t    " + Constants.PLAYER_PRICES [UserPrefs.playerID] + " Coins?";
-			if(UserPrefs.playerID == 1){
+			// The price comes from PLAYER_PRICES indexed by the active unit's ID, but only IDs 1 and
+			// 2 show it.
+			int unit = FindObjectOfType<PlayerMenuSelection>().UnitActive, id = unit == 2 ? UserPrefs.Partner1ID : unit == 3 ? UserPrefs.Partner2ID : UserPrefs.playerID;
+			coinsUnlockText = "Unlock Texture\nfor\n\t    " + Constants.PLAYER_PRICES [id] + " Coins?";
+			if(id == 1){
 				buyText.text = coinsUnlockText;
 				coinsSprite.enabled = true;
 			}	
-			else if(UserPrefs.playerID == 2){
+			else if(id == 2){
 				buyText.text = coinsUnlockText;
 				coinsSprite.enabled = true;
 			}	
@@ -90,7 +91,7 @@ public class BuyPopUpController : MonoBehaviour {
 							
 							// When coins are short, the out-of-coins menu opens and this popup
 							// stays open.
-							Instantiate(Resources.Load("uGUIMenus/LevelOutOfCoins"));
+							SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.OUTOFCOINS);
 						}
 					}
 				}
@@ -117,7 +118,7 @@ public class BuyPopUpController : MonoBehaviour {
 						}
 						else{
 							
-							Instantiate(Resources.Load("uGUIMenus/LevelOutOfCoins"));
+							SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.OUTOFCOINS);
 						}
 					}
 				}
@@ -142,7 +143,7 @@ public class BuyPopUpController : MonoBehaviour {
 						}
 						else{
 							
-							Instantiate(Resources.Load("uGUIMenus/LevelOutOfCoins"));
+							SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.OUTOFCOINS);
 						}
 					}
 				}

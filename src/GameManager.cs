@@ -66,6 +66,14 @@ public class GameManager : SingeltonBase<GameManager>
 		}
 	}
 
+	/// <summary>
+	/// Progress changed without a Save (the level Next moved to, the outfits) is written when the game quits.
+	/// </summary>
+	void OnApplicationQuit ()
+	{
+		UserPrefs.Save ();
+	}
+
 	public void AddCoins (int amount)
 	{
 		UserPrefs.totalCoins += amount;

@@ -83,7 +83,7 @@ public class LevelFailListener : MonoBehaviour
 
         Time.timeScale = 1;
         manager.GetComponent<PauseResume>().resumeGame();
-        Destroy(GameObject.FindWithTag("LevelComplete"));
+        Destroy(GameObject.FindWithTag("LevelFail"));
     }
 
     /// <summary>

@@ -28,9 +28,11 @@ namespace UnityEngine
 					{
 						string[] f = line.Split('\t');
 						if (f.Length != 3) continue;
+						// A line that does not read back is skipped, so the other keys keep their values.
 						string key = Unescape(f[1]), v = Unescape(f[2]);
-						if (f[0] == "i") values[key] = int.Parse(v, CultureInfo.InvariantCulture);
-						else if (f[0] == "f") values[key] = float.Parse(v, CultureInfo.InvariantCulture);
+						int i; float x;
+						if (f[0] == "i") { if (int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) values[key] = i; }
+						else if (f[0] == "f") { if (float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out x)) values[key] = x; }
 						else values[key] = v;
 					}
 				return values;

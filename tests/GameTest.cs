@@ -20,6 +20,7 @@ public abstract class GameTest : IDisposable
 		Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", saveFolder);
 		Console.SetOut(output);
 		Engine.Reset();
+		Prime31.IAB.ClearOwned();
 		PlayerPrefs.DeleteAll();
 		UserPrefs.Load();
 		Variables.Reset();
