@@ -2,8 +2,9 @@
 // that play is not disturbed: birds, a shouting man, a wandering animal and human, a lake with the jet ski
 // and its rider, a shark and a whale, thunder, the road's horn, decoration props and their home spots, a
 // ragdoll, a static batch, timed destroys, the level's event groups (GameObjectInvoke), a village shown on
-// entering, a floating score, and effects and UI animation. Also the SpawnManager's shark and the challenge
-// countdown prefabs, the camera's audio source (the horn's), and the wolf's parts these scripts look up.
+// entering, a floating score, and effects and UI animation (the UI canvases, without colliders, at the
+// origin). Also the SpawnManager's shark and the challenge countdown prefabs, the camera's audio source (the
+// horn's), the jet ski's points in Refrences, and the wolf's parts these scripts look up.
 using RAIN.Core;
 using UnityEngine;
 using UnityEngine.UI;

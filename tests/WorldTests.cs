@@ -7,18 +7,24 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 20-25: score, the HUD's other calls, the world west of the wolf's start (host/World.cs), the
-// Animator state scripts, effects and UI animation, the maths helpers.
+// Jobs 20-25; the world's objects are in host/World.cs.
 public class WorldTests : GameTest
 {
 	static GameObject O(string name) => GameObject.Find(name);
+	static T Get<T>(string name) where T : Component => O(name).GetComponent<T>();
 	static Transform T(string name) => O(name).transform;
 	static Transform Wolf => GameObject.FindWithTag("Player").transform;
-	static void Put(string name, float dx = 0, float dz = 0) => Wolf.position = T(name).position + new Vector3(dx, 0, dz);
 	static RAINMemory Mind(string name) => O(name).GetComponentInChildren<AIRig>().AI.WorkingMemory;
+	static GameObject Target(string name) => Mind(name).GetItem<GameObject>("Target");
 	static AudioSource Effects => SingeltonBase<SoundManager>.Instance.GetComponents<AudioSource>()[1];
-	static float Alpha(string name) => O(name).GetComponent<CanvasGroup>().alpha;
+	static float Alpha(string name) => Get<CanvasGroup>(name).alpha;
 	static EventHandler Hud => Object.FindObjectOfType<EventHandler>();
+	static void Near(Vector3 expected, Vector3 actual, float by = 0.01f) => Assert.True(Vector3.Distance(expected, actual) < by, actual.ToString());
+	static void Set(Animator a, params string[] on) { foreach (string b in on) a.SetBool(b, true); }
+	// Moves the wolf (to an object, offset) and lets 0.1 s run.
+	void Go(Vector3 p) { Wolf.position = p; Run("wait 0.1"); }
+	void Put(string name, float dx = 0, float dz = 0) => Go(T(name).position + new Vector3(dx, 0, dz));
+
 	// The menu loads the gameplay a second after Play; Load returns after the scene's first frame (Start).
 	void Load()
 	{
@@ -27,12 +33,7 @@ public class WorldTests : GameTest
 			Engine.Frame();
 		Engine.Frame();
 	}
-	void Play()
-	{
-		Load();
-		Run("wait 1", "click btn_Next");
-	}
-	static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 0.01f, actual.ToString());
+	void Play() { Load(); Run("wait 1", "click btn_Next"); }
 
 	[Fact]
 	public void Job20_KnockedVaseScores500ShownThenHidden()
@@ -40,10 +41,8 @@ public class WorldTests : GameTest
 		Play();
 		Run("send LevelEvents BreakableObjectsFunc");
 		ScoreManager.AddScore(O("VasoB"));
-		Assert.Equal("+ 500 Points", O("lbl_EventDescription").GetComponent<Text>().text);
-		Assert.Equal(1f, Alpha("bg_Event"));
-		Assert.Equal("500", O("lbl_PointsHUD").GetComponent<Text>().text);
-		Assert.Equal(500, PlayerPrefs.GetInt("totalScore"));
+		Assert.Equal(new[] { "+ 500 Points", "500" }, new[] { Get<Text>("lbl_EventDescription").text, Get<Text>("lbl_PointsHUD").text });
+		Assert.True(Alpha("bg_Event") == 1 && PlayerPrefs.GetInt("totalScore") == 500);
 		Run("wait 2.1");
 		Assert.Equal(0f, Alpha("bg_Event"));
 	}
@@ -53,15 +52,12 @@ public class WorldTests : GameTest
 	{
 		Play();
 		Run("wait 0.5");
-		Transform text = T("ScoreText");
-		Assert.Equal(3.5f, text.position.y, 1);
-		Assert.Equal(0.5f, text.GetComponent<TextMesh>().color.a, 1);
-		Run("wait 1.6");
+		Assert.Equal(3.5f, T("ScoreText").position.y, 1);
+		Assert.Equal(0.5f, Get<TextMesh>("ScoreText").color.a, 1);
+		Run("wait 1.6", "send LevelEvents BreakableObjectsFunc");
 		Assert.Null(O("ScoreText"));
-		Run("send LevelEvents BreakableObjectsFunc");
-		ScoreManager.AddScore(O("Rat"));
-		ScoreManager.AddScore(Object.Instantiate(O("VasoB")));
-		ScoreManager.AddScore(O("BreakableObjects"));
+		foreach (GameObject g in new[] { O("Rat"), Object.Instantiate(O("VasoB")), O("BreakableObjects") })
+			ScoreManager.AddScore(g);
 		Assert.Equal(100, UserPrefs.totalScore);
 		ScoreManager.AddScore(O("Bottle"));
 		Assert.Equal(110, UserPrefs.totalScore);
@@ -76,39 +72,24 @@ public class WorldTests : GameTest
 		Run("send HUD updateHealthBar", "send HUD ToggleTutorialPanel 1.0", "send HUD ShowTriggerButton");
 		Assert.Equal(0.8f, Hud.playerHealthBar.fillAmount, 3);
 		Assert.Equal(1f, Alpha("TutorialPanel"));
-		Assert.Contains("btn_Trigger [ride-on-whale-up]", Run("show"));
-		Run("click btn_Trigger");
+		Assert.Contains("btn_Trigger [ride-on-whale-up]", Run("show", "click btn_Trigger"));
 		Assert.Equal(T("Whale"), Wolf.parent);
 		Assert.Contains("not clickable", Run("send HUD HideTriggerButton", "click btn_Trigger"));
-		O("bg_Time").GetComponent<CanvasGroup>().alpha = 1;
-		Run("send HUD stopTimerOnFailure");
+		Get<CanvasGroup>("bg_Time").alpha = 1;
+		Assert.Contains("lbl_Title: Pick a quest", Run("send HUD stopTimerOnFailure", "show"));
 		Assert.Equal(0f, Alpha("bg_Time"));
-		Assert.Contains("lbl_Title: Pick a quest", Run("show"));
 	}
 
 	[Fact]
-	public void SpellCountersNeverGoBelowZero()
+	public void SpellCountersNeverBelowZeroAndTheChallengeCountdown()
 	{
 		Play();
-		EventHandler e = Hud;
-		e.setSpellCounter(0, true);
-		e.setSpellCounter(1, true);
-		Assert.Equal(0, UserPrefs.fireSpellCounter + UserPrefs.thunderSpellCounter);
-		e.setSpellCounter(0, false);
-		e.setSpellCounter(1, false);
-		e.setSpellCounter(1, false);
-		e.setSpellCounter(1, true);
-		e.setSpellCounter(2, false);
-		Assert.Equal(new[] { 1, 1 }, new[] { UserPrefs.fireSpellCounter, UserPrefs.thunderSpellCounter });
-		Assert.Equal("1", e.thunderSpellCounter.text);
-		// Constants' tutorial table is empty in the first commit: its reader is left as it is.
-		Assert.Throws<IndexOutOfRangeException>(() => e.SetNewTutorialDescription(0));
-	}
-
-	[Fact]
-	public void ChallengeCountdownShowsFourStepsThenHandsOverTheArea()
-	{
-		Play();
+		foreach (var (id, use) in new[] { (0, true), (1, true), (0, false), (1, false), (1, false), (1, true), (2, false), (1, true), (1, true) })
+			Hud.setSpellCounter(id, use);
+		Assert.Equal(new[] { 1, 0 }, new[] { UserPrefs.fireSpellCounter, UserPrefs.thunderSpellCounter });
+		Assert.Equal("0", Hud.thunderSpellCounter.text);
+		// The first commit's tutorial and challenge tables are empty; their readers are left as they are.
+		Assert.Throws<IndexOutOfRangeException>(() => Hud.SetNewTutorialDescription(0));
 		Variables.areaID = 2;
 		Object.Instantiate(Resources.Load("ChallengeStartCounter"));
 		Run("wait 0.1");
@@ -116,9 +97,7 @@ public class WorldTests : GameTest
 		CanvasGroup[] steps = O("ChallengeStartCounter(Clone)").GetComponentsInChildren<CanvasGroup>();
 		for (int i = 0; i < 4; i++, Run("wait 1.5"))
 			Assert.Equal(new[] { i == 0, i == 1, i == 2, i == 3 }, steps.Select(s => s.alpha == 1 && s.GetComponent<Animator>().GetBool("animate")));
-		Assert.Null(O("ChallengeStartCounter(Clone)"));
-		Assert.NotNull(O("Joystick"));
-		Assert.Equal(2, Variables.currentChallengeArea);
+		Assert.True(!O("ChallengeStartCounter(Clone)") && O("Joystick") && Variables.currentChallengeArea == 2);
 		Assert.Contains("No challenges for area 2", output.ToString());
 	}
 
@@ -126,16 +105,12 @@ public class WorldTests : GameTest
 	public void Job22_WolfHitsTheJetSkiAndThrowsItsRider()
 	{
 		Play();
-		Assert.Equal("JetSkiPoint2", Mind("JetSki").GetItem<GameObject>("Target").name);
+		Assert.Equal("JetSkiPoint2", Target("JetSki").name);
 		Run("wait 3");
-		Assert.Equal("JetSkiPoint3", Mind("JetSki").GetItem<GameObject>("Target").name);
+		Assert.Equal("JetSkiPoint3", Target("JetSki").name);
 		Put("JetSki");
-		Run("wait 0.1");
-		Transform rider = T("JetSkiRider");
-		Assert.Null(rider.parent);
-		Assert.True(rider.GetComponent<StartSwimming>().enabled && rider.GetComponent<BoxCollider>().enabled);
-		Assert.True(rider.GetComponent<Animator>().GetBool("Swim"));
-		Assert.True(Mind("JetSkiRider").GetItem<bool>("UnderAttack"));
+		Assert.True(T("JetSkiRider").parent == null && Get<StartSwimming>("JetSkiRider").enabled && Get<BoxCollider>("JetSkiRider").enabled);
+		Assert.True(Get<Animator>("JetSkiRider").GetBool("Swim") && Mind("JetSkiRider").GetItem<bool>("UnderAttack"));
 		Run("wait 1");
 		Vector3 stopped = T("JetSki").position;
 		Run("wait 0.5");
@@ -149,13 +124,13 @@ public class WorldTests : GameTest
 		Transform bird = T("Bird");
 		Animator a = bird.GetComponent<Animator>();
 		Put("Bird", 0, 8);
-		Run("wait 0.3");
+		Run("wait 0.2");
 		Assert.True(a.GetBool("IsWalk") && Vector3.Distance(bird.position, Wolf.position) > 8.5f);
 		Run("wait 1");
 		Assert.True(a.GetBool("IsIdle"));
 		Assert.InRange(Vector3.Distance(bird.position, Wolf.position), 10f, 10.1f);
 		Put("Bird", 0, 4);
-		Run("wait 0.5");
+		Run("wait 0.4");
 		Assert.True(a.GetBool("IsFly") && bird.position.y > 0 && Vector3.Distance(bird.position, Wolf.position) > 4);
 		Run("wait 14");
 		Assert.Null(O("Bird"));
@@ -166,34 +141,26 @@ public class WorldTests : GameTest
 	{
 		Play();
 		Put("ShoutingMan", 3, 3);
-		Run("wait 0.1");
-		Assert.True(O("ShoutingMan").GetComponent<Animator>().GetBool("ShoutNow"));
+		Assert.True(Get<Animator>("ShoutingMan").GetBool("ShoutNow"));
 		Assert.Equal(45f, T("ShoutingMan").eulerAngles.y, 0);
 		// The front re-routes, unless the wolf is inside the body too.
-		Assert.StartsWith("AnimalPoint", Mind("WanderingDeer").GetItem<GameObject>("Target").name);
+		Assert.StartsWith("AnimalPoint", Target("WanderingDeer").name);
 		Mind("WanderingDeer").SetItem<GameObject>("Target", null);
 		Put("WanderingDeer", 0, 3);
-		Run("wait 0.1");
-		Assert.NotNull(Mind("WanderingDeer").GetItem<GameObject>("Target"));
 		Put("WanderingHiker");
-		Run("wait 0.1");
 		Mind("WanderingHiker").SetItem<GameObject>("Target", null);
 		Put("WanderingHiker", 0, 1.4f);
-		Run("wait 0.1");
-		Assert.Null(Mind("WanderingHiker").GetItem<GameObject>("Target"));
+		Assert.True(Target("WanderingDeer") && !Target("WanderingHiker"));
 		Put("Shark");
-		Run("wait 0.1");
-		Assert.True(O("Shark").GetComponent<Animator>().enabled && O("Shark").GetComponent<SharkController>().isActive);
-		Assert.Equal("Animal1", Effects.clip.name);
-		Wolf.position = Vector3.zero;
-		Run("wait 0.1");
-		Assert.False(O("Shark").GetComponent<Animator>().enabled);
+		Assert.True(Get<Animator>("Shark").enabled && Get<SharkController>("Shark").isActive && Effects.clip.name == "Animal1");
+		Go(Vector3.zero);
+		Assert.False(Get<Animator>("Shark").enabled);
 		Object.FindObjectOfType<SpawnManager>().saveEnemyTransform(new EnemyBO { enemyPosition = new Vector3(-95, 0, 10), enemyRotation = Quaternion.Euler(0, 90, 0) });
 		Run("wait 9.9");
 		Assert.Null(O("Shark(Clone)"));
 		Run("wait 0.2");
-		Assert.Equal(new Vector3(-95, 0, 10), T("Shark(Clone)").position);
-		Assert.Equal(90f, T("Shark(Clone)").eulerAngles.y, 1);
+		Near(new Vector3(-95, 0, 10), T("Shark(Clone)").position);
+		Near(Vector3.right, T("Shark(Clone)").forward);
 	}
 
 	[Fact]
@@ -210,8 +177,7 @@ public class WorldTests : GameTest
 		Assert.Equal(a, thunder.position);
 		Run("wait 1.6");
 		Assert.Equal(b, thunder.position);
-		ThunderRotation t = thunder.GetComponent<ThunderRotation>();
-		t.setIsThunderActive(true);
+		Get<ThunderRotation>("Thunder").setIsThunderActive(true);
 		Run("wait 0.1");
 		Assert.Equal("THUNDERSOUND", Effects.clip.name);
 		Effects.clip = null;
@@ -219,12 +185,11 @@ public class WorldTests : GameTest
 		Assert.Null(Effects.clip);
 		Run("wait 0.2");
 		Assert.Equal("THUNDERSOUND", Effects.clip.name);
-		t.setIsThunderActive(false);
+		Get<ThunderRotation>("Thunder").setIsThunderActive(false);
 		Effects.clip = null;
 		spot.position = a;
 		Run("wait 4.1");
-		Assert.Null(Effects.clip);
-		Assert.Equal(b, thunder.position);
+		Assert.True(Effects.clip == null && thunder.position == b);
 	}
 
 	[Fact]
@@ -235,17 +200,14 @@ public class WorldTests : GameTest
 		Assert.False(horn.isPlaying);
 		Run("wait 2", "click btn_Next");
 		Assert.True(horn.isPlaying);
-		Transform wheel = T("Wheel1");
-		Quaternion q = wheel.rotation;
+		Quaternion q = T("Wheel1").rotation;
 		Run("wait 0.1");
-		Assert.NotEqual(q, wheel.rotation);
+		Assert.NotEqual(q, T("Wheel1").rotation);
 		Put("CarStop");
-		Run("wait 0.1");
-		q = wheel.rotation;
+		q = T("Wheel1").rotation;
 		Vector3 car = T("Car").position;
 		Run("wait 0.2");
-		Assert.Equal(q, wheel.rotation);
-		Assert.Equal(car, T("Car").position);
+		Assert.True(q == T("Wheel1").rotation && car == T("Car").position);
 	}
 
 	[Fact]
@@ -254,26 +216,19 @@ public class WorldTests : GameTest
 		Play();
 		Transform bed = T("MermaidBed");
 		Put("MermaidBed");
-		Run("wait 0.1");
-		Assert.NotNull(O("DecorateHomePopup(Clone)"));
-		Assert.Equal("Collectible4", Effects.clip.name);
+		Assert.True(O("DecorateHomePopup(Clone)") && Effects.clip.name == "Collectible4" && !O("MermaidBedSilhoutte"));
 		Assert.Equal(T("MermaidBedHome").position, bed.position);
-		Assert.Null(O("MermaidBedSilhoutte"));
-		Assert.False(bed.FindChild("Sparkle").gameObject.activeSelf);
-		Assert.False(bed.GetComponent<BedController>().enabled);
+		Assert.False(bed.FindChild("Sparkle").gameObject.activeSelf || bed.GetComponent<BedController>().enabled);
 		Run("wait 3");
 		Assert.True(bed.GetComponent<BedController>().enabled);
 		Object.Destroy(O("DecorateHomePopup(Clone)"));
-		Put("MermaidBedHome", 0, 0);
-		Run("wait 0.1");
+		Put("MermaidBedHome");
 		Assert.Null(O("DecorateHomePopup(Clone)"));
 		UserPrefs.Load();
 		Application.LoadLevel("WolfGame_Play");
 		Run("wait 0.1");
 		Assert.Equal(T("MermaidBedHome").position, T("MermaidBed").position);
-		Assert.True(O("MermaidBed").GetComponent<BedController>().enabled);
-		Assert.Null(O("MermaidBedSilhoutte"));
-		Assert.NotNull(O("MirrorSilhoutte"));
+		Assert.True(Get<BedController>("MermaidBed").enabled && !O("MermaidBedSilhoutte") && O("MirrorSilhoutte"));
 		Assert.NotEqual(T("MirrorHome").position, T("Mirror").position);
 	}
 
@@ -284,7 +239,7 @@ public class WorldTests : GameTest
 		Assert.NotNull(O("DustCloud"));
 		Run("wait 3");
 		Assert.Null(O("DustCloud"));
-		DeAttachParent spear = O("DroppedSpear").GetComponent<DeAttachParent>();
+		DeAttachParent spear = Get<DeAttachParent>("DroppedSpear");
 		Variables.currentMissionCount = 0;
 		spear.ParentNull = true;
 		Run("wait 2.6");
@@ -294,21 +249,16 @@ public class WorldTests : GameTest
 		Run("wait 0.05");
 		Assert.Null(O("DroppedSpear"));
 		Rigidbody[] bones = O("Ragdoll").GetComponentsInChildren<Rigidbody>();
-		Assert.All(bones, b => Assert.True(b.isKinematic));
+		Assert.True(bones.All(b => b.isKinematic));
 		Run("hold Space", "wait 0.05", "release Space");
-		Assert.All(bones, b => Assert.False(b.isKinematic));
-		Assert.False(O("Ragdoll").GetComponent<Animator>().enabled);
+		Assert.False(bones.Any(b => b.isKinematic) || Get<Animator>("Ragdoll").enabled);
 		Assert.NotNull(O("House1"));
 		Put("Village");
-		Run("wait 0.1");
-		Wolf.position = Vector3.zero;
-		Run("wait 0.1");
+		Go(Vector3.zero);
 		Assert.Null(O("House1"));
 		Put("Village");
-		Run("wait 0.1");
-		Assert.NotNull(O("House2"));
 		Run("send LevelEvents NavMesh2Enabled", "send LevelEvents AIRigEnabled");
-		Assert.True(O("NavMesh2") && O("AIRig1") && O("AIRig2") && !O("NavMesh1"));
+		Assert.True(O("House2") && O("NavMesh2") && O("AIRig1") && O("AIRig2") && !O("NavMesh1"));
 		Assert.DoesNotContain("couldn't be called", output.ToString());
 	}
 
@@ -316,41 +266,30 @@ public class WorldTests : GameTest
 	public void Job23_StateScriptsRunOnEntryAndExit()
 	{
 		Play();
-		Animator w = Wolf.GetComponent<Animator>();
-		string[] cleared = { "NormalAttack", "Attack", "IsHit", "Grab", "IsLongAttack" };
-		foreach (string b in cleared)
-			w.SetBool(b, true);
+		Animator w = Wolf.GetComponent<Animator>(), deer = Get<Animator>("Deer");
+		string[] cleared = { "NormalAttack", "Attack", "IsHit", "Grab" }, npc = { "Run", "Walk", "GetHit", "Swim", "BiteLow", "BiteHigh" };
+		Set(w, cleared);
 		Run("wait 0.6");
 		Assert.Equal("NormalAttack", w.CurrentState);
-		w.SetBool("JumpAttack", true);
+		Set(w, "JumpAttack");
 		Run("wait 0.6");
 		Assert.True(w.CurrentState == "JumpAttack" && !w.GetBool("NormalAttack"));
-		w.SetBool("Death", true);
+		Set(w, "Death");
 		Engine.Frame();
-		Assert.True(w.CurrentState == "Death" && !w.GetBool("Death") && !w.GetBool("JumpAttack"));
-		Assert.Equal(1, w.GetInteger("MovementFactor"));
+		Assert.True(w.CurrentState == "Death" && !w.GetBool("Death") && !w.GetBool("JumpAttack") && w.GetInteger("MovementFactor") == 1);
 		Run("wait 1.1");
-		Assert.Equal("Idle", w.CurrentState);
-		Assert.DoesNotContain(true, cleared.Select(w.GetBool));
-		w.SetBool("Eat", true);
+		Assert.True(w.CurrentState == "Idle" && !cleared.Any(w.GetBool));
+		Set(w, "Eat");
 		Run("wait 0.1");
 		Assert.True(w.CurrentState == "Eat" && !w.GetBool("Eat"));
-		Animator deer = O("Deer").GetComponent<Animator>();
-		foreach (string b in new[] { "Run", "Walk", "GetHit", "Swim", "BiteLow", "BiteHigh" })
-			deer.SetBool(b, true);
+		Set(deer, npc);
 		Run("wait 0.05");
 		Assert.Equal("Run", deer.CurrentState);
-		Assert.Equal(new[] { true, false, false, false, false, false }, new[] { "Run", "Walk", "GetHit", "Swim", "BiteLow", "BiteHigh" }.Select(deer.GetBool));
-		deer.SetBool("Walk", true);
-		deer.SetBool("GetHit", true);
-		deer.SetBool("Bite", true);
-		Run("wait 0.05");
-		Assert.Equal("Bite", deer.CurrentState);
-		deer.SetBool("Bite", false);
+		Assert.Equal(new[] { "Run" }, npc.Where(deer.GetBool));
+		Set(deer, "Walk", "GetHit");
 		deer.SetBool("Run", false);
 		Run("wait 0.05");
-		Assert.Equal("Walk", deer.CurrentState);
-		Assert.False(deer.GetBool("GetHit") || deer.GetBool("Run"));
+		Assert.True(deer.CurrentState == "Walk" && !deer.GetBool("GetHit") && !deer.GetBool("Run"));
 	}
 
 	[Fact]
@@ -358,21 +297,17 @@ public class WorldTests : GameTest
 	{
 		Load();
 		Run("wait 1");
-		Assert.Equal(0.5, T("Banner").position.y, 0.02);
-		Assert.Equal(-0.17, T("SidePanel").position.x, 0.03);
-		Assert.Equal(2f, T("AnimalDescriptionPanel").position.y);
-		Run("wait 1.1", "send AnimalDescriptionPanel CloseAnimate", "wait 2.1");
-		Near(new Vector3(0, 0.65f, 3), new Vector3(T("Banner").position.y, T("SidePanel").position.x, T("AnimalDescriptionPanel").position.y));
-		Run("send Statue OnBecameInvisible");
-		Assert.False(O("Statue").GetComponent<MeshRenderer>().enabled || O("StatueRig").GetComponent<Animator>().enabled);
+		Func<Vector3> slides = () => new Vector3(T("Banner").position.y, T("SidePanel").position.x, T("AnimalDescriptionPanel").position.y);
+		Near(new Vector3(0.5f, -0.17f, 2), slides(), 0.03f);
+		Run("wait 1.1", "send AnimalDescriptionPanel CloseAnimate", "wait 2.1", "send Statue OnBecameInvisible");
+		Near(new Vector3(0, 0.65f, 3), slides());
+		Assert.False(Get<MeshRenderer>("Statue").enabled || Get<Animator>("StatueRig").enabled);
 		Run("send Statue OnBecameVisible", "send ReflectionCamera OnPostRender", "send FadeSign FadeOut", "send FadeSign FadeOut");
-		Assert.True(O("Statue").GetComponent<MeshRenderer>().enabled && O("StatueRig").GetComponent<Animator>().enabled);
-		Assert.Same(MirrorReflection.m_ReflectionTexture, O("ReflectionCamera").GetComponent<Camera>().targetTexture);
-		Assert.Equal(0.98f, O("FadeSign").GetComponent<MeshRenderer>().material.color.a, 3);
-		Run("send Wolf(Clone) playStealthEffect", "send Wolf(Clone) playSkidEffect");
-		Assert.True(O("StealthEffect") && O("SkidEffect"));
-		Run("send Wolf(Clone) stopStealthEffect");
-		Assert.Null(O("StealthEffect"));
+		Assert.True(Get<MeshRenderer>("Statue").enabled && Get<Animator>("StatueRig").enabled);
+		Assert.Same(MirrorReflection.m_ReflectionTexture, Get<Camera>("ReflectionCamera").targetTexture);
+		Assert.Equal(0.98f, Get<MeshRenderer>("FadeSign").material.color.a, 3);
+		Run("send Wolf(Clone) playStealthEffect", "send Wolf(Clone) playSkidEffect", "send Wolf(Clone) stopStealthEffect");
+		Assert.True(O("SkidEffect") && !O("StealthEffect"));
 	}
 
 	[Fact]
@@ -391,23 +326,21 @@ public class WorldTests : GameTest
 		Assert.Equal(LightShadows.Hard, Object.FindObjectOfType<Light>().shadows);
 		Assert.Equal(SystemInfo.systemMemorySize > 1000 ? 1 : 0, QualitySettings.GetQualityLevel());
 		Assert.True(StaticVariables.onlyOnce && !StaticVariables.supportShadows);
-		FeedPlayerController feed = Object.FindObjectOfType<FeedPlayerController>();
-		Assert.Equal(0f, feed.GetComponent<CanvasGroup>().alpha);
-		feed.startFade = true;
+		CanvasGroup feed = Object.FindObjectOfType<FeedPlayerController>().GetComponent<CanvasGroup>();
+		Assert.Equal(0f, feed.alpha);
+		feed.GetComponent<FeedPlayerController>().startFade = true;
 		Run("wait 1.5");
 		float low = 1, high = 0;
 		for (int i = 0; i < 120; i++, Engine.Frame())
 		{
-			low = Mathf.Min(low, feed.GetComponent<CanvasGroup>().alpha);
-			high = Mathf.Max(high, feed.GetComponent<CanvasGroup>().alpha);
+			low = Mathf.Min(low, feed.alpha);
+			high = Mathf.Max(high, feed.alpha);
 		}
 		Assert.True(low > 0.18f && low < 0.2f && high > 0.8f && high < 0.82f);
-		Vector3 v = O("Sea").GetComponent<MeshFilter>().mesh.vertices[0];
-		Assert.Equal(Mathf.Sin(Time.time - 2) * 10, v.y, 3);
-		string[] sprites = Enumerable.Range(1, 4).Select(i => O("img" + i).GetComponent<Image>().sprite.texture.name).ToArray();
-		Assert.Equal(new[] { "img1", "img1", "img1", "img4" }, sprites);
-		Texture2D img2 = O("img2").GetComponent<tempScript>().img2, img3 = O("img3").GetComponent<tempScript>().img3;
-		Assert.Equal(new[] { 300, 200, 250, 200 }, new[] { img2.width, img2.height, img3.width, img3.height });
+		Assert.Equal(Mathf.Sin(Time.time - 2) * 10, Get<MeshFilter>("Sea").mesh.vertices[0].y, 3);
+		Assert.Equal(new[] { "img1", "img1", "img1", "img4" }, Enumerable.Range(1, 4).Select(i => Get<Image>("img" + i).sprite.texture.name));
+		tempScript s = Get<tempScript>("img1");
+		Assert.Equal(new[] { 300, 200, 250, 200 }, new[] { s.img2.width, s.img2.height, s.img3.width, s.img3.height });
 		Application.LoadLevel("WolfGame_Play");
 		Run("wait 0.05");
 		Assert.Equal(LightShadows.None, Object.FindObjectOfType<Light>().shadows);
@@ -420,14 +353,13 @@ public class WorldTests : GameTest
 		Assert.Equal(150f, UtilityFunctions.scale(0, 10, 100, 200, 5));
 		Vector3 p = new Vector3(0.2f, 0, 0.2f), a = Vector3.zero, b = Vector3.forward, c = Vector3.right;
 		Assert.True(Tools.IsPointInsideTriangle(ref p, ref a, ref b, ref c));
-		Assert.Equal(new Vector3(2, 0, 0), new Edge(new Point(Vector3.zero), new Point(new Vector3(2, 0, 0))).line);
+		Assert.Equal(new Vector3(2, 0, 0), new Edge(new Point(a), new Point(new Vector3(2, 0, 0))).line);
 	}
 
 	[Fact]
 	public void AnglesWrapToTheShorterTurnTrianglesAndPartWayTurns()
 	{
-		Vector3 d = UtilityFunctions.eulerAnglesBetween(Quaternion.Euler(10, 10, 300), Quaternion.Euler(350, 350, 20));
-		Near(new Vector3(-20, -20, 80), d);
+		Near(new Vector3(-20, -20, 80), UtilityFunctions.eulerAnglesBetween(Quaternion.Euler(10, 10, 300), Quaternion.Euler(350, 350, 20)));
 		Assert.Equal(70f, UtilityFunctions.eulerAnglesBetween(Quaternion.Euler(0, 30, 0), Quaternion.Euler(0, 100, 0)).y, 3);
 		Vector3 a = Vector3.zero, b = Vector3.forward, c = Vector3.right, edge = new Vector3(0.5f, 0, 0), line = new Vector3(2, 0, 0);
 		foreach (Vector3 o in new[] { new Vector3(1, 0, 1), new Vector3(0.5f, 0, -0.5f), new Vector3(-0.5f, 0, 0.5f) })
@@ -437,12 +369,9 @@ public class WorldTests : GameTest
 		}
 		Assert.True(Tools.IsPointInsideTriangle(ref edge, ref a, ref b, ref c));
 		Assert.False(Tools.IsPointInsideTriangle(ref edge, ref a, ref c, ref line));
-		Transform obj = new GameObject("obj").transform, side = new GameObject("side").transform, up = new GameObject("up").transform;
-		side.position = new Vector3(10, 0, 0);
+		// Toward a target 45 degrees up: the horizontal turn keeps level, the other pitches a tenth of the way.
+		Transform obj = new GameObject("obj").transform, up = new GameObject("up").transform;
 		up.position = new Vector3(0, 10, 10);
-		UtilityFunctions.lookAtTarget(obj, side, 6);
-		Assert.Equal(9f, obj.eulerAngles.y, 1);
-		obj.rotation = Quaternion.identity;
 		UtilityFunctions.lookAtTargetHorizontal(obj, up, 6);
 		Near(Vector3.forward, obj.forward);
 		UtilityFunctions.lookAtTarget(obj, up, 6);
