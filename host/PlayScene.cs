@@ -34,6 +34,8 @@ public static class PlayScene
 		Resources.Register("Bullet", Bullet);
 		Resources.Register("Kid", Kid);
 		Resources.Register("Referrer", Referrer);
+		Resources.Register("Shark", World.Shark);
+		Resources.Register("ChallengeStartCounter", World.Counter);
 		Popups.Register();
 	}
 
@@ -182,13 +184,15 @@ public static class PlayScene
 	}
 
 	// The wolf: tagged Player, with the children the scripts find (EmptyBody, the camera's target;
-	// PatnerLookPosition; Jaw; the CougarDetect trigger in front; the direction arrow) and its effects.
+	// PatnerLookPosition; Jaw; the CougarDetect trigger in front; the DetectionSphere that wakes the shark;
+	// the direction arrow), a body box (off: EnableOnEnter passes it on) and its effects.
 	static GameObject Wolf()
 	{
 		GameObject w = B.Obj("Wolf", null, null, "Player");
 		Transform t = w.transform;
 		w.AddComponent<CharacterController>();
 		w.AddComponent<Rigidbody>().isKinematic = true;
+		B.Box(w, new Vector3(1, 2, 1)).enabled = false;
 		Hooks.PlayerStates(w.AddComponent<Animator>());
 		B.Obj("EmptyBody", t, new Vector3(0, 1.5f, 0));
 		B.Obj("PatnerLookPosition", t, new Vector3(0, 0, -3));
@@ -197,6 +201,7 @@ public static class PlayScene
 		B.Box(detect, new Vector3(3, 2, 3), true);
 		detect.AddComponent<NPCDetectorCougarEdition>().Jaw = jaw;
 		detect.AddComponent<TutorialDetector>();
+		B.Box(B.Obj("DetectionSphere", t, null, "PlayerDetectionSphere"), new Vector3(6, 2, 6), true);
 		GameObject arrow = B.Obj("DirectionArrow", t, new Vector3(0, 3, 0));
 		arrow.AddComponent<enemyDirection>();
 		B.Obj("Arrow", arrow.transform, new Vector3(0, 3, 0.5f));

@@ -4,7 +4,7 @@
 // ragdoll, a static batch, timed destroys, the level's event groups (GameObjectInvoke), a village shown on
 // entering, a floating score, and effects and UI animation (the UI canvases, without colliders, at the
 // origin). Also the SpawnManager's shark and the challenge countdown prefabs, the camera's audio source (the
-// horn's), the jet ski's points in Refrences, and the wolf's parts these scripts look up.
+// horn's) and the jet ski's points in Refrences.
 using RAIN.Core;
 using UnityEngine;
 using UnityEngine.UI;
@@ -14,11 +14,8 @@ static class World
 {
 	public static void Build()
 	{
-		Resources.Register("Shark", Shark);
-		Resources.Register("ChallengeStartCounter", Counter);
 		Object.FindObjectOfType<SpawnManager>().shark = (GameObject)Resources.Load("Shark");
 		GameObject.FindWithTag("MainCamera").AddComponent<AudioSource>();
-		B.Obj("WolfParts").AddComponent<WolfParts>();
 
 		Bird(new Vector3(-60, 0, -40));
 		GameObject man = B.Obj("ShoutingMan", null, new Vector3(-60, 0, -10));
@@ -184,7 +181,7 @@ static class World
 	}
 
 	// The shark (scene and SpawnManager prefab): asleep, its trigger reaching 6 for the wolf's detection sphere.
-	static GameObject Shark()
+	public static GameObject Shark()
 	{
 		GameObject s = B.Obj("Shark", null, new Vector3(-95, 0, 25));
 		B.Box(s, new Vector3(12, 4, 12), true);
@@ -205,7 +202,7 @@ static class World
 	}
 
 	// The challenge countdown: four children shown in turn, the first at once.
-	static GameObject Counter()
+	public static GameObject Counter()
 	{
 		GameObject c = B.Obj("ChallengeStartCounter", null, null, "ChallengeStartCounter");
 		c.AddComponent<RectTransform>();
@@ -217,20 +214,5 @@ static class World
 		}
 		c.AddComponent<ChallengeStartCounterScript>();
 		return c;
-	}
-}
-
-// The wolf prefab's parts that the world's scripts look up, fitted when the scene wakes (the camera's
-// SmoothFollow has spawned the wolf by then): the PlayerDetectionSphere trigger that wakes the shark, and
-// the body BoxCollider (off, so physics ignores it) that EnableOnEnter.HideObjects passes on.
-class WolfParts : MonoBehaviour
-{
-	void Awake()
-	{
-		GameObject w = GameObject.FindWithTag("Player");
-		if (!w)
-			return;
-		B.Box(B.Obj("DetectionSphere", w.transform, w.transform.position, "PlayerDetectionSphere"), new Vector3(6, 2, 6), true);
-		B.Box(w, new Vector3(1, 2, 1)).enabled = false;
 	}
 }
