@@ -1,6 +1,6 @@
 // Stands in for missing assets: the Animator controllers (the player's, and the creatures'), which pick
 // a state from the parameters the scripts set, with src's StateMachineBehaviours on their states; the
-// RAIN behaviour trees of the AI rigs (attackers and partners); and the bullet prefab's flight.
+// RAIN behaviour trees of the AI rigs (attackers and partners).
 using System.Runtime.CompilerServices;
 using RAIN.Core;
 using RAIN.Memory;
