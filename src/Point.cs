@@ -6,9 +6,6 @@ using UnityEngine;
 public class Point {
 	public Vector3 position;
 
-	public Point() {
-	}
-
 	public Point(Vector3 position) {
 		this.position = position;
 	}

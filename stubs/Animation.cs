@@ -1,4 +1,4 @@
-// Stands in for UnityEngine's Animator, AnimatorStateInfo, ScriptableObject and StateMachineBehaviour.
+// Stands in for UnityEngine's Animator, AnimatorStateInfo and StateMachineBehaviour.
 // The controller asset is missing: the stand-in-only Animator.StateHook (set by the host) names the
 // state each frame; on a change the old state's behaviours get OnStateExit, the new one's OnStateEnter.
 using System;
@@ -6,12 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class ScriptableObject : Object
-	{
-		public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }
-	}
-
-	public abstract class StateMachineBehaviour : ScriptableObject
+	public abstract class StateMachineBehaviour : Object
 	{
 		public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
 		public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }

@@ -3,7 +3,6 @@
 // variable UNITY_PERSISTENT_DATA_PATH, else <current directory>/SaveData).
 using System;
 using System.IO;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {

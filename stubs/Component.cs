@@ -1,6 +1,5 @@
 // Stands in for UnityEngine.Component, Behaviour (enabled, with OnEnable/OnDisable) and MonoBehaviour
-// (Invoke/InvokeRepeating/CancelInvoke by method name on scaled time, coroutines, print).
-using System;
+// (Invoke/InvokeRepeating/CancelInvoke by method name on scaled time, coroutines).
 using System.Collections;
 
 namespace UnityEngine
@@ -17,8 +16,6 @@ namespace UnityEngine
 		public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
 		public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
-		public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, null, options);
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(methodName, value, options);
 	}
 
 	public class Behaviour : Component
@@ -29,7 +26,6 @@ namespace UnityEngine
 			get { return en; }
 			set { if (en != value) { en = value; Engine.EnabledChanged(this); } }
 		}
-		public bool isActiveAndEnabled => en && go != null && go.activeInHierarchy;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -53,9 +49,6 @@ namespace UnityEngine
 			co.Step();
 			return co;
 		}
-		public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Stop(); }
 		public void StopAllCoroutines() { foreach (Coroutine c in Coroutine.all.ToArray()) if (ReferenceEquals(c.owner, this)) c.Stop(); }
-
-		public static void print(object message) => Debug.Log(message);
 	}
 }

@@ -1,5 +1,5 @@
-// Stands in for Unity's coroutine machinery: Coroutine, YieldInstruction, WaitForSeconds (scaled time)
-// and WaitForFixedUpdate. A coroutine runs to its first yield at once; `yield return null` (or any other
+// Stands in for Unity's coroutine machinery: Coroutine, WaitForSeconds (scaled time) and
+// WaitForFixedUpdate. A coroutine runs to its first yield at once; `yield return null` (or any other
 // value) resumes next frame after Update; yielding an IEnumerator runs it nested; yielding a Coroutine
 // waits for it to finish.
 using System.Collections;
@@ -7,17 +7,15 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal readonly float seconds;
 		public WaitForSeconds(float seconds) => this.seconds = seconds;
 	}
 
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
+	public sealed class WaitForFixedUpdate { }
 
-	public sealed class Coroutine : YieldInstruction
+	public sealed class Coroutine
 	{
 		internal static List<Coroutine> all = new List<Coroutine>();
 		internal MonoBehaviour owner;

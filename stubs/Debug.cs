@@ -1,5 +1,5 @@
-// Stands in for UnityEngine.Debug: each log call prints one line to Console.Out (errors, warnings and
-// exceptions with a prefix saying so).
+// Stands in for UnityEngine.Debug: each log call prints one line to Console.Out (errors and exceptions
+// with a prefix saying so).
 using System;
 
 namespace UnityEngine
@@ -7,11 +7,7 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Console.Out.WriteLine(message);
-		public static void Log(object message, Object context) => Log(message);
-		public static void LogWarning(object message) => Console.Out.WriteLine("Warning: " + message);
-		public static void LogWarning(object message, Object context) => LogWarning(message);
 		public static void LogError(object message) => Console.Out.WriteLine("Error: " + message);
-		public static void LogError(object message, Object context) => LogError(message);
 		public static void LogException(Exception e)
 		{
 			string at = e.StackTrace == null ? "" : " " + e.StackTrace.Split('\n')[0].Trim();

@@ -25,8 +25,6 @@ namespace UnityEngine
 			get { Component c = this as Component; return c != null && c.go != null ? c.go.nm : nm; }
 			set { Component c = this as Component; if (c != null && c.go != null) c.go.nm = value; else nm = value; }
 		}
-		public int GetInstanceID() => id;
-		public override string ToString() => name + " (" + GetType().FullName + ")";
 
 		static bool Dead(Object o) => (object)o == null || o.destroyed;
 		public static implicit operator bool(Object o) => !Dead(o);
@@ -34,7 +32,6 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) => !(a == b);
 
 		public static void Destroy(Object obj, float t = 0f) { if ((object)obj != null) Engine.destroys.Add(new KeyValuePair<Object, double>(obj, Time.now + t)); }
-		public static void DestroyImmediate(Object obj) => Engine.Kill(obj);
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target is Component ? ((Component)target).go : null);
@@ -44,7 +41,6 @@ namespace UnityEngine
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object FindObjectOfType(Type type) { foreach (Object o in Engine.Live(type)) return o; return null; }
 		public static T[] FindObjectsOfType<T>() where T : Object { return new List<Object>(Engine.Live(typeof(T))).ConvertAll(o => (T)o).ToArray(); }
-		public static Object[] FindObjectsOfType(Type type) => new List<Object>(Engine.Live(type)).ToArray();
 
 		public static Object Instantiate(Object original) => Clone(original, null, null);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, position, rotation);

@@ -9,16 +9,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
-
 	[Flags]
-	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum RigidbodyConstraints { FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotation = 112 }
 
 	public struct Bounds
 	{
 		public Vector3 center, extents;
 		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
-		public Vector3 size => extents * 2f;
 		public Vector3 min => center - extents;
 		public Vector3 max => center + extents;
 		public bool Intersects(Bounds b) => min.x <= b.max.x && max.x >= b.min.x && min.y <= b.max.y && max.y >= b.min.y && min.z <= b.max.z && max.z >= b.min.z;
@@ -30,16 +27,12 @@ namespace UnityEngine
 		Vector3 dir;
 		public Vector3 origin;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
-		public Vector3 direction { get { return dir; } set { dir = value.normalized; } }
-		public Vector3 GetPoint(float distance) => origin + dir * distance;
+		public Vector3 direction => dir;
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
-		public Transform transform => collider == null ? null : collider.transform;
 	}
 
 	public class Collider : Component
@@ -74,17 +67,14 @@ namespace UnityEngine
 		public float radius = 0.5f, height = 2f;
 		internal override Vector3 Center => center;
 		internal override Vector3 Size => new Vector3(radius * 2f, height, radius * 2f);
-		public CollisionFlags Move(Vector3 motion) { transform.position += motion; return CollisionFlags.None; }
+		public void Move(Vector3 motion) { transform.position += motion; }
 	}
 
 	public class Rigidbody : Component
 	{
 		public bool isKinematic, useGravity = true;
-		public float mass = 1f;
-		public Vector3 velocity;
 		public RigidbodyConstraints constraints;
-		// A continuous force over one fixed step.
-		public void AddForce(Vector3 force) => velocity += force * (Time.fixedDeltaTime / mass);
+		public void AddForce(Vector3 force) { }
 	}
 
 	public class Collision
@@ -163,7 +153,7 @@ namespace UnityEngine
 				if (near <= far && (hitInfo.collider == null || near < best))
 				{
 					best = near;
-					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(near), distance = near };
+					hitInfo = new RaycastHit { collider = c };
 				}
 			}
 			return hitInfo.collider != null;

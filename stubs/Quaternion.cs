@@ -1,7 +1,5 @@
 // Stands in for UnityEngine.Quaternion: rotations with Unity's conventions (left-handed, Euler angles in
 // degrees applied Z, then X, then Y; eulerAngles read back in 0..360).
-using System;
-
 namespace UnityEngine
 {
 	public struct Quaternion
@@ -35,7 +33,6 @@ namespace UnityEngine
 				else { ey = Mathf.Atan2(-m20, m00); ez = 0f; }
 				return new Vector3(Deg(ex), Deg(ey), Deg(ez));
 			}
-			set { this = Euler(value); }
 		}
 		static float Deg(float rad) { float d = Mathf.Repeat(rad * Mathf.Rad2Deg, 360f); return d >= 359.9999f ? 0f : d; }
 
@@ -85,6 +82,5 @@ namespace UnityEngine
 		}
 		public static bool operator ==(Quaternion a, Quaternion b) => Dot(a, b) > 0.999999f;
 		public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
-		public override string ToString() { return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w); }
 	}
 }

@@ -14,7 +14,6 @@ namespace RAIN.Memory
 		public T GetItem<T>(string aItemName) { object v; return items.TryGetValue(aItemName, out v) && v is T ? (T)v : default(T); }
 		public void SetItem<T>(string aItemName, T aValue) { items[aItemName] = aValue; }
 		public void SetItem(string aItemName, object aValue) { items[aItemName] = aValue; }
-		public bool ItemExists(string aItemName) { return items.ContainsKey(aItemName); }
 	}
 }
 

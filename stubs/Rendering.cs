@@ -5,7 +5,7 @@ using UnityEngine.Rendering;
 
 namespace UnityEngine.Rendering
 {
-	public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
+	public enum ShadowCastingMode { Off, On }
 }
 
 namespace UnityEngine
@@ -14,9 +14,8 @@ namespace UnityEngine
 	{
 		internal object owner; // the renderer that made this instance (Renderer.material)
 		public Color color = Color.white;
-		public Texture mainTexture;
 		public Material() { }
-		public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; }
+		public Material(Material source) { name = source.name; color = source.color; }
 	}
 
 	public class Renderer : Component
@@ -61,7 +60,6 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		public Texture2D() { }
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 		public bool Resize(int width, int height) { this.width = width; this.height = height; return true; }
 		public void Apply() { }
@@ -69,7 +67,6 @@ namespace UnityEngine
 
 	public class RenderTexture : Texture
 	{
-		public RenderTexture() { }
 		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
 	}
 
@@ -100,7 +97,6 @@ namespace UnityEngine
 		Vector3[] verts = new Vector3[0];
 		public Vector3[] vertices { get { return (Vector3[])verts.Clone(); } set { verts = (Vector3[])value.Clone(); } }
 		public void RecalculateNormals() { }
-		public void RecalculateBounds() { }
 	}
 
 	public class MeshFilter : Component
@@ -115,24 +111,19 @@ namespace UnityEngine
 					sharedMesh = new Mesh { name = sharedMesh == null ? "" : sharedMesh.name, vertices = sharedMesh == null ? new Vector3[0] : sharedMesh.vertices, owner = this };
 				return sharedMesh;
 			}
-			set { sharedMesh = value; }
 		}
 	}
 
-	public enum LightShadows { None, Hard, Soft }
+	public enum LightShadows { None, Hard }
 
 	public class Light : Behaviour
 	{
 		public LightShadows shadows = LightShadows.None;
-		public float intensity = 1f;
 	}
 
 	public class ParticleSystem : Component
 	{
 		public bool enableEmission { get; set; } = true;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
 		public void Clear() { }
 	}
 

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Advertisements
 {
-	public enum ShowResult { Finished, Skipped, Failed }
+	public enum ShowResult { Finished }
 
 	public class ShowOptions
 	{

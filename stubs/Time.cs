@@ -5,8 +5,8 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		internal static double now, unscaled;
-		internal static float delta, unscaledDelta;
+		internal static double now;
+		internal static float delta;
 		internal static bool inFixed;
 		static float scale = 1f;
 
@@ -14,19 +14,15 @@ namespace UnityEngine
 		public static float deltaTime => inFixed ? fixedDeltaTime : delta;
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
-		public static float unscaledTime => (float)unscaled;
-		public static float realtimeSinceStartup => (float)unscaled;
 		public static int frameCount { get; private set; }
 
 		internal static void Advance(double seconds)
 		{
 			frameCount++;
-			unscaled += seconds;
-			unscaledDelta = (float)seconds;
 			delta = (float)(seconds * scale);
 			now += seconds * scale;
 		}
 
-		internal static void Reset() { now = unscaled = 0; delta = unscaledDelta = 0f; scale = 1f; frameCount = 0; inFixed = false; fixedDeltaTime = 0.02f; }
+		internal static void Reset() { now = 0; delta = 0f; scale = 1f; frameCount = 0; inFixed = false; fixedDeltaTime = 0.02f; }
 	}
 }

@@ -16,18 +16,15 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get { return lp; } set { lp = value; } }
 		public Quaternion localRotation { get { return lr; } set { lr = value; } }
-		public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { lr = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles => lr.eulerAngles;
 		public Vector3 position { get { return p == null ? lp : p.TransformPoint(lp); } set { lp = p == null ? value : p.InverseTransformPoint(value); } }
 		public Quaternion rotation { get { return p == null ? lr : p.rotation * lr; } set { lr = p == null ? value : Quaternion.Inverse(p.rotation) * value; } }
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-		public Vector3 right => rotation * Vector3.right;
-		public Vector3 up => rotation * Vector3.up;
+		public Vector3 forward => rotation * Vector3.forward;
 
 		public Transform parent { get { return p; } set { SetParent(value, true); } }
 		public Transform root => p == null ? this : p.root;
 		public int childCount => kids.Count;
-		public void SetParent(Transform parent) => SetParent(parent, true);
 		public void SetParent(Transform parent, bool worldPositionStays)
 		{
 			if (parent == p) return;
@@ -86,7 +83,6 @@ namespace UnityEngine
 
 	public class RectTransform : Transform
 	{
-		public Vector2 sizeDelta = new Vector2(100f, 100f);
 		public Vector2 anchoredPosition { get { return new Vector2(lp.x, lp.y); } set { lp = new Vector3(value.x, value.y, lp.z); } }
 	}
 }

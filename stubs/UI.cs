@@ -1,12 +1,12 @@
-// Stands in for Unity's uGUI: UnityEngine.Canvas, RenderMode, CanvasGroup; UnityEngine.UI's Graphic,
-// Image, Text, Selectable, SpriteState, Button, Toggle; UnityEngine.Events' UnityAction and UnityEvent.
+// Stands in for Unity's uGUI: UnityEngine.Canvas, RenderMode, CanvasGroup; UnityEngine.UI's Image,
+// Text, Selectable, SpriteState, Button, Toggle; UnityEngine.Events' UnityAction and UnityEvent.
 // Nothing is drawn; Button.Click() (stand-in only) is how the host presses a button.
 using System.Collections.Generic;
 using UnityEngine.Events;
 
 namespace UnityEngine
 {
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+	public enum RenderMode { ScreenSpaceCamera = 1 }
 
 	public class Canvas : Behaviour
 	{
@@ -29,29 +29,21 @@ namespace UnityEngine.Events
 	{
 		internal object owner; // the button that holds it (see Button.onClick)
 		List<UnityAction> calls = new List<UnityAction>();
-		public UnityEvent() { }
 		internal UnityEvent(UnityEvent source, object owner) { if (source != null) calls.AddRange(source.calls); this.owner = owner; }
 		public void AddListener(UnityAction call) { calls.Add(call); }
-		public void RemoveListener(UnityAction call) { calls.Remove(call); }
-		public void RemoveAllListeners() { calls.Clear(); }
 		public void Invoke() { foreach (UnityAction call in calls.ToArray()) call(); }
 	}
 }
 
 namespace UnityEngine.UI
 {
-	public class Graphic : MonoBehaviour
-	{
-		public Color color = Color.white;
-	}
-
-	public class Image : Graphic
+	public class Image : MonoBehaviour
 	{
 		public Sprite sprite;
 		public float fillAmount = 1f;
 	}
 
-	public class Text : Graphic
+	public class Text : MonoBehaviour
 	{
 		public virtual string text { get; set; } = "";
 	}
@@ -75,7 +67,6 @@ namespace UnityEngine.UI
 		public UnityEvent onClick
 		{
 			get { if (click == null || click.owner != (object)this) click = new UnityEvent(click, this); return click; }
-			set { click = value; if (value != null) value.owner = this; }
 		}
 
 		// Stand-in only: a press reaches the button when it is active in the hierarchy, enabled and

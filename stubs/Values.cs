@@ -3,12 +3,9 @@ namespace UnityEngine
 {
 	public struct Color
 	{
-		public float r, g, b, a;
-		public Color(float r, float g, float b, float a = 1f) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public float a;
+		public Color(float r, float g, float b, float a = 1f) { this.a = a; }
 		public static Color white => new Color(1, 1, 1);
-		public static Color black => new Color(0, 0, 0);
-		public static Color clear => new Color(0, 0, 0, 0);
-		public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
 	}
 
 	public struct Rect
@@ -20,10 +17,7 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		public static void InitState(int seed) { rng = new System.Random(seed); }
 		// Unity's int form excludes max; an empty range gives min.
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-		public static float value => (float)rng.NextDouble();
 	}
 }

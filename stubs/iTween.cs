@@ -9,7 +9,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInOutSine, easeOutExpo }
+	public enum EaseType { linear }
 
 	bool rotate, local, done, hasTarget;
 	Vector3 from, to;

@@ -1,5 +1,5 @@
 // Stands in for UnityEngine.SceneManagement.SceneManager. The scene files are missing, so the stand-in-only
-// Register(name, buildIndex, build) records the code that builds each scene; LoadScene is LoadLevel.
+// Register(name, buildIndex, build) records the code that builds each scene.
 using System;
 using System.Collections.Generic;
 
@@ -10,7 +10,6 @@ namespace UnityEngine.SceneManagement
 		static readonly Dictionary<string, KeyValuePair<int, Action>> scenes = new Dictionary<string, KeyValuePair<int, Action>>();
 
 		public static void Register(string name, int buildIndex, Action build) => scenes[name] = new KeyValuePair<int, Action>(buildIndex, build);
-		public static void LoadScene(string name) => Application.LoadLevel(name);
 		internal static Action Find(string name) { KeyValuePair<int, Action> s; return scenes.TryGetValue(name, out s) ? s.Value : null; }
 		internal static int Index(string name) => scenes[name].Key;
 	}
