@@ -89,7 +89,7 @@ public static class Commands
 		{
 			if (b.name != name || !b.gameObject.activeInHierarchy) continue;
 			found = b;
-			if (Clickable(b)) reachable = b;
+			if (b.Reachable()) reachable = b;
 		}
 		if (found == null) o.WriteLine("no button " + name + " on screen");
 		else if (reachable == null || !reachable.Click()) o.WriteLine(name + " is not clickable");
@@ -140,14 +140,14 @@ public static class Commands
 			Engine.Frame();
 	}
 
-	// The rule of the stand-in Button.Click, without clicking.
-	static bool Clickable(Button b)
+	// On screen: active, and no enabled CanvasGroup on it or above it has faded it out (alpha 0).
+	static bool Visible(Behaviour c)
 	{
-		if (!b.gameObject.activeInHierarchy || !b.enabled || !b.interactable) return false;
-		for (Transform t = b.transform; t != null; t = t.parent)
+		if (!c.enabled || !c.gameObject.activeInHierarchy) return false;
+		for (Transform t = c.transform; t != null; t = t.parent)
 		{
 			CanvasGroup g = t.GetComponent<CanvasGroup>();
-			if (g != null && g.enabled && !g.interactable) return false;
+			if (g != null && g.enabled && g.alpha <= 0f) return false;
 		}
 		return true;
 	}
@@ -181,21 +181,21 @@ public static class Commands
 			s.AppendLine("camera " + V(Camera.main.transform.position));
 		s.AppendLine("texts:");
 		foreach (Text t in Object.FindObjectsOfType<Text>())
-			if (t.gameObject.activeInHierarchy && t.enabled && !string.IsNullOrEmpty(t.text))
+			if (Visible(t) && !string.IsNullOrEmpty(t.text))
 				s.AppendLine("  " + t.name + ": " + t.text.Replace("\n", "\\n").Replace("\t", "\\t"));
 		List<string> on = new List<string>(), off = new List<string>();
 		foreach (Button b in Object.FindObjectsOfType<Button>())
 		{
 			if (!b.gameObject.activeInHierarchy) continue;
 			Image img = b.GetComponent<Image>();
-			(Clickable(b) ? on : off).Add(b.name + (img != null && img.sprite != null ? " [" + img.sprite.name + "]" : ""));
+			(b.Reachable() ? on : off).Add(b.name + (img != null && img.sprite != null ? " [" + img.sprite.name + "]" : ""));
 		}
 		if (menu)
 		{
 			// The menu's plain images on screen (lock badges, the coin icon, the restore notice).
 			List<string> images = new List<string>();
 			foreach (Image img in Object.FindObjectsOfType<Image>())
-				if (img.enabled && img.gameObject.activeInHierarchy && img.GetComponent<Button>() == null)
+				if (Visible(img) && img.GetComponent<Button>() == null)
 					images.Add(img.name);
 			s.AppendLine("images: " + string.Join(", ", images));
 		}

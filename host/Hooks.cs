@@ -12,7 +12,8 @@ public static class Hooks
 	static readonly ConditionalWeakTable<Animator, StrongBox<float>> entered = new ConditionalWeakTable<Animator, StrongBox<float>>();
 
 	// Animator.StateHook. The player's controller: Death (IsDeath, or the Death trigger for 1 s),
-	// JumpAttack and NormalAttack (0.5 s clips), Eat (1.5 s), else MovementBlendTree while
+	// JumpAttack and NormalAttack (0.5 s clips, then left by exit time even while the flag is set),
+	// Eat (1.5 s), else MovementBlendTree while
 	// MovementFactor is not 0, else Idle. Other animators go to CreatureState.
 	public static string PlayerState(Animator a)
 	{
@@ -24,9 +25,9 @@ public static class Hooks
 			next = "Death";
 		else if ((now == "NormalAttack" || now == "JumpAttack") && played < 0.5f || now == "Eat" && played < 1.5f)
 			next = now;
-		else if (a.GetBool("JumpAttack"))
+		else if (a.GetBool("JumpAttack") && now != "JumpAttack")
 			next = "JumpAttack";
-		else if (a.GetBool("NormalAttack"))
+		else if (a.GetBool("NormalAttack") && now != "NormalAttack")
 			next = "NormalAttack";
 		else if (a.GetBool("Eat"))
 			next = "Eat";

@@ -22,7 +22,8 @@ public static class Popups
 		Resources.Register("uGUIMenus/FeedPlayer", FeedPlayer);
 		Resources.Register("uGUIMenus/QuestPickPanel", QuestPickPanel);
 		Resources.Register("uGUIMenus/DecorateHomePopup", DecorateHome);
-		Resources.Register("uGUIMenus/UnInteractable", () => Root("UnInteractable", null, null).gameObject);
+		// A full-screen overlay (its own Image) that takes every touch meant for what is under it.
+		Resources.Register("uGUIMenus/UnInteractable", () => Root("UnInteractable", null, null).gameObject.AddComponent<Image>().gameObject);
 	}
 
 	// A popup canvas with its title (when given).

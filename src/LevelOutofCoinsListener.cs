@@ -13,7 +13,7 @@ public class LevelOutofCoinsListener : MonoBehaviour
     {
         // The back button is disabled while the popup is open, and every exit re-enables it. Find
         // can return null, hence the checks.
-        btnBack = GameObject.Find("BackBtn");
+        btnBack = GameObject.Find("btn_Back");
         if(btnBack!=null)
             btnBack.GetComponent<Button>().interactable = false;
     }

@@ -40,7 +40,8 @@ namespace UnityEngine.UI
 	public class Image : MonoBehaviour
 	{
 		public Sprite sprite;
-		public float fillAmount = 1f;
+		float fill = 1f;
+		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
 	}
 
 	public class Text : MonoBehaviour
@@ -70,8 +71,9 @@ namespace UnityEngine.UI
 		}
 
 		// Stand-in only: a press reaches the button when it is active in the hierarchy, enabled and
-		// interactable, and no enabled CanvasGroup on it or above it is non-interactable.
-		public bool Click()
+		// interactable, no enabled CanvasGroup on it or above it is non-interactable, and no full-screen
+		// overlay is above it: a root Canvas made later than the button's root, with an Image of its own.
+		public bool Reachable()
 		{
 			if (!gameObject.activeInHierarchy || !enabled || !interactable) return false;
 			for (Transform t = transform; t != null; t = t.parent)
@@ -79,6 +81,16 @@ namespace UnityEngine.UI
 				CanvasGroup g = t.GetComponent<CanvasGroup>();
 				if (g != null && g.enabled && !g.interactable) return false;
 			}
+			foreach (GameObject go in Engine.objects)
+				if (go.id > transform.root.go.id && go.transform.parent == null && go.activeInHierarchy && !go.destroyed
+					&& go.GetComponent<Canvas>() != null && go.GetComponent<Image>() != null)
+					return false;
+			return true;
+		}
+
+		public bool Click()
+		{
+			if (!Reachable()) return false;
 			onClick.Invoke();
 			return true;
 		}

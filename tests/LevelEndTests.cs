@@ -86,6 +86,8 @@ public class LevelEndTests : GameTest
 		Run("wait 4");
 		Assert.NotEqual(before, Camera.main.transform.position);
 		Assert.False(Has("LevelComplete"));
+		// The end camera's overlay takes every touch meant for the HUD.
+		Assert.False(Clicks("btn_pause"));
 		Run("wait 1");
 		Assert.Equal(GS.LEVELCOMPLETE, State);
 		Assert.True(Has("LevelComplete"));
@@ -115,7 +117,6 @@ public class LevelEndTests : GameTest
 		Brief();
 		Fail();
 		Assert.True(Clicks("btn_Close"));
-		// The fail popup is gone (it closed the "LevelComplete" one it never had), play buttons answer.
 		Assert.False(Has("LevelFail"));
 		Assert.True(Clicks("btn_pause"));
 	}
@@ -174,14 +175,11 @@ public class LevelEndTests : GameTest
 	public void Job18_OutOfCoinsCancelsBackToTheFailPopupOrOpensTheStore()
 	{
 		Play(6, 0, 5);
-		Button back = new GameObject("BackBtn").AddComponent<Button>();
 		Fail();
 		Run("click btn_Skip");
 		Assert.Equal(GS.OUTOFCOINS, State);
 		Assert.True(Has("LevelOutOfCoins") && !Has("LevelFail"));
-		Assert.False(back.interactable);
 		Run("click btn_Cancel");
-		Assert.True(back.interactable);
 		Assert.Equal(GS.LEVELFAIL, State);
 		Assert.True(Has("LevelFail") && !Has("LevelOutOfCoins"));
 		Run("click btn_Skip", "click btn_GetMore");
@@ -269,7 +267,7 @@ public class LevelEndTests : GameTest
 		Complete();
 		Assert.True(Clicks("btn_Close"));
 		Assert.False(Has("LevelComplete"));
-		Assert.True(Clicks("btn_pause") && Clicks("btn_Resume"));
+		Assert.False(Clicks("btn_pause"));
 		Open(GS.LEVELCOMPLETE);
 		int ads = Count(Ad);
 		Assert.True(Clicks("btn_Home"));

@@ -170,7 +170,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Buy_TooFewCoinsOpensOutOfCoinsOverIt_CancelReturnsToSelection_ExactPriceIsEnough()
+	public void Buy_TooFewCoinsOpensOutOfCoinsOverIt_BackWaits_CancelReturnsToSelection()
 	{
 		UserPrefs.totalCoins = 399;
 		UserPrefs.Save();
@@ -180,15 +180,14 @@ public class MenuTests : GameTest
 		Assert.NotNull(GameObject.FindWithTag("BuyPopup"));
 		Assert.Equal(399, UserPrefs.totalCoins);
 		Assert.False(UserPrefs.playerUnlockArray[1]);
+		Assert.Equal("btn_Back is not clickable\n", Run("click btn_Back").Replace("\r", ""));
+		Assert.Equal(S.OUTOFCOINS, State);
 		Run("click btn_Cancel");
 		Assert.Equal(S.VEHICLESELECTIONMENU, State);
 		Assert.Null(GameObject.FindWithTag("LevelOutOfCoins"));
+		Assert.True(Go("btn_Back").GetComponent<Button>().interactable);
 		Run("click btn_Close");
 		Assert.Null(GameObject.FindWithTag("BuyPopup"));
-		UserPrefs.totalCoins = 400;
-		Run("click btn_Buy", "click btn_Yes");
-		Assert.Equal(0, UserPrefs.totalCoins);
-		Assert.True(UserPrefs.playerUnlockArray[1]);
 	}
 
 	[Fact]

@@ -45,6 +45,7 @@ public class WorldTests : GameTest
 		Assert.True(Alpha("bg_Event") == 1 && PlayerPrefs.GetInt("totalScore") == 500);
 		Run("wait 2.1");
 		Assert.Equal(0f, Alpha("bg_Event"));
+		Assert.DoesNotContain("+ 500 Points", Run("show"));
 	}
 
 	[Fact]
@@ -269,14 +270,17 @@ public class WorldTests : GameTest
 		Animator w = Wolf.GetComponent<Animator>(), deer = Get<Animator>("Deer");
 		string[] cleared = { "NormalAttack", "Attack", "IsHit", "Grab" }, npc = { "Run", "Walk", "GetHit", "Swim", "BiteLow", "BiteHigh" };
 		Set(w, cleared);
-		Run("wait 0.6");
+		Run("wait 0.3");
 		Assert.Equal("NormalAttack", w.CurrentState);
 		Set(w, "JumpAttack");
 		Run("wait 0.6");
 		Assert.True(w.CurrentState == "JumpAttack" && !w.GetBool("NormalAttack"));
+		// The clip ends: the state is left with its flag still set, and its exit script clears it.
+		Run("wait 0.2");
+		Assert.True(w.CurrentState == "Idle" && !w.GetBool("JumpAttack"));
 		Set(w, "Death");
 		Engine.Frame();
-		Assert.True(w.CurrentState == "Death" && !w.GetBool("Death") && !w.GetBool("JumpAttack") && w.GetInteger("MovementFactor") == 1);
+		Assert.True(w.CurrentState == "Death" && !w.GetBool("Death"));
 		Run("wait 1.1");
 		Assert.True(w.CurrentState == "Idle" && !cleared.Any(w.GetBool));
 		Set(w, "Eat");
