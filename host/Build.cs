@@ -64,9 +64,10 @@ static class Build
 		return box;
 	}
 
-	// A persistent onClick call as a prefab file stores it (target, method name, optional argument): unlike
-	// a listener added to a template, it calls the copy's own target in each Instantiate'd copy.
-	public static Button Wire(Button button, Component target, string method, string arg = null)
+	// A persistent onClick call as a prefab file stores it (target, method name, optional argument: a
+	// string, or an object of the hierarchy): unlike a listener added to a template, it calls the copy's
+	// own target (and object argument) in each Instantiate'd copy.
+	public static Button Wire(Button button, Component target, string method, object arg = null)
 	{
 		PersistentCall call = button.gameObject.AddComponent<PersistentCall>();
 		call.target = target;
@@ -82,7 +83,7 @@ public class PersistentCall : MonoBehaviour
 {
 	public Component target;
 	public string method;
-	public string arg;
+	public object arg;
 
 	void Awake()
 	{
@@ -95,7 +96,7 @@ public class PersistentCall : MonoBehaviour
 		System.Reflection.MethodInfo m = Find(on.GetType());
 		if (m == null)
 			m = Find((on = target.gameObject).GetType());
-		object[] args = arg == null ? null : new object[] { System.Convert.ChangeType(arg, m.GetParameters()[0].ParameterType) };
+		object[] args = arg == null ? null : new object[] { arg is string ? System.Convert.ChangeType(arg, m.GetParameters()[0].ParameterType) : arg };
 		try { m.Invoke(on, args); }
 		catch (System.Reflection.TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 	}

@@ -95,18 +95,17 @@ public static class MenuScene
 		PlayerBuyController buy = sel.AddComponent<PlayerBuyController>();
 		PlayerChoiceHandler choice = sel.AddComponent<PlayerChoiceHandler>();
 		PlayerSelectionListener stats = sel.AddComponent<PlayerSelectionListener>();
-		Action<GameObject> click = handler.onBtnClick;
-		handler.PlayerButton = Sender("Wolf1", s, click);
-		handler.Partner1Button = Sender("Wolf2", s, click);
-		handler.Partner2Button = Sender("Wolf3", s, click);
+		handler.PlayerButton = Sender("Wolf1", s, handler);
+		handler.Partner1Button = Sender("Wolf2", s, handler);
+		handler.Partner2Button = Sender("Wolf3", s, handler);
 		handler.Locked1 = B.Image("Locked1", s).gameObject;
 		handler.Locked2 = B.Image("Locked2", s).gameObject;
-		Sender("Lock1", handler.Locked1.transform, click);
-		Sender("Lock2", handler.Locked2.transform, click);
+		Sender("Lock1", handler.Locked1.transform, handler);
+		Sender("Lock2", handler.Locked2.transform, handler);
 		handler.Locked1.SetActive(false);
 		handler.Locked2.SetActive(false);
 		foreach (string n in new[] { "btn_Play", "btn_Back", "btn_FreeCoin", "btn_Restore" })
-			Sender(n, s, click);
+			Sender(n, s, handler);
 		buy.totalCoins = B.Text("lbl_TotalCoins", s);
 		stats.nameText = B.Text("lbl_WolfName", s);
 		stats.descriptionText = B.Text("lbl_WolfDescription", s);
@@ -128,7 +127,7 @@ public static class MenuScene
 		buy.playerUnlockText = B.Text("lbl_UnlockText", buy.buyPanel.transform);
 		buy.playerPrice = B.Text("lbl_Price", buy.buyPanel.transform);
 		buy.coinsSprite = B.Image("img_Coins", buy.buyPanel.transform);
-		Sender("btn_Buy", buy.buyPanel.transform, click);
+		Sender("btn_Buy", buy.buyPanel.transform, handler);
 		choice.buyController = buy;
 
 		menus.menus = new GameObject[] { main, sel };
@@ -139,19 +138,19 @@ public static class MenuScene
 	{
 		Resources.Register("uGUIMenus/BuyPopup", () =>
 		{
-			GameObject root = Popup("BuyPopup", "BuyPopup");
+			GameObject root = Popups.Root("BuyPopup", "BuyPopup", null).gameObject;
 			BuyPopUpController popup = root.AddComponent<BuyPopUpController>();
 			popup.buyText = B.Text("lbl_BuyText", root.transform);
 			popup.coinsSprite = B.Image("img_Coins", root.transform);
 			foreach (string n in new[] { "btn_Yes", "btn_No", "btn_Close" })
-				Sender(n, root.transform, popup.onBtnClick);
+				Sender(n, root.transform, popup);
 			return root;
 		});
 		Notice("uGUIMenus/UnlockLevel4", "Unlock Level 4 to hunt with this partner");
 		Notice("uGUIMenus/UnlockLevel9", "Clear Level 9 to hunt with this partner");
 		Resources.Register("uGUIMenus/TweetPopup", () =>
 		{
-			GameObject root = Popup("TweetPopup", "TweetPopup");
+			GameObject root = Popups.Root("TweetPopup", "TweetPopup", null).gameObject;
 			B.Obj("TweetField", root.transform, null, "TweetField").AddComponent<SocialManagerLocalize>();
 			B.Text("lbl_Tweet", root.transform, "Tweet about the game for a gem?");
 			Listener("btnPostTweet", root.transform);
@@ -160,20 +159,12 @@ public static class MenuScene
 		});
 	}
 
-	static GameObject Popup(string name, string tag)
-	{
-		GameObject root = B.Obj(name, null, null, tag);
-		root.AddComponent<RectTransform>();
-		root.AddComponent<Canvas>();
-		return root;
-	}
-
 	// A notice that goes away by itself (src's Destroy script: 4 s).
 	static void Notice(string path, string text)
 	{
 		Resources.Register(path, () =>
 		{
-			GameObject root = Popup(path.Substring(path.IndexOf('/') + 1), "Untagged");
+			GameObject root = Popups.Root(path.Substring(path.IndexOf('/') + 1), null, null).gameObject;
 			root.AddComponent<Destroy>();
 			B.Text("lbl_Notice", root.transform, text);
 			return root;
@@ -195,14 +186,12 @@ public static class MenuScene
 		return m;
 	}
 
-	// A button whose onClick passes the button's own object, the way the scene's onClick does.
-	static GameObject Sender(string name, Transform parent, Action<GameObject> call)
+	// A button whose onClick calls the target's onBtnClick with the button's own object, the way the
+	// scene's onClick does.
+	static GameObject Sender(string name, Transform parent, Component target)
 	{
 		Button b = B.Button(name, parent);
-		ClickSender sender = b.gameObject.AddComponent<ClickSender>();
-		sender.call = call;
-		b.onClick.AddListener(sender.Send);
-		return b.gameObject;
+		return B.Wire(b, target, "onBtnClick", b.gameObject).gameObject;
 	}
 
 	// A Twitter button: SocialManagerListener branches on its own object's name.
@@ -270,17 +259,5 @@ public static class MenuScene
 		foreach (string part in path.Split('/'))
 			root = root.FindChild(part) ?? B.Obj(part, root).transform;
 		return root;
-	}
-}
-
-// A scene's persistent onClick call with the button's own object as argument. A field (not a
-// closure), so a prefab's copy calls its own copy of the target.
-public class ClickSender : MonoBehaviour
-{
-	public Action<GameObject> call;
-
-	public void Send()
-	{
-		call(gameObject);
 	}
 }

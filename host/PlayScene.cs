@@ -125,6 +125,12 @@ public static class PlayScene
 		B.Text("lbl_EventDescription", Hidden("bg_Event", h).transform).tag = "lbl_EventDescription";
 		B.Text("lbl_PointsHUD", h).tag = "lbl_PointsHUD";
 
+		// The popups' sub-menu background and the challenge areas, shown by their managers.
+		SubMenuManager sub = B.Add<SubMenuManager>("SubMenuManager");
+		sub.background = B.Obj("SubMenuBackground", h);
+		sub.background.SetActive(false);
+		B.Obj("Area1", B.Obj("ChallengeAreas", null, null, "ChallengeAreas").transform).SetActive(false);
+
 		manager.AddComponent<CameraPositionController>();
 		manager.AddComponent<ScoreEventManager>();
 		manager.AddComponent<MissionObjective>();

@@ -26,8 +26,8 @@ public static class Popups
 		Resources.Register("uGUIMenus/UnInteractable", () => Root("UnInteractable", null, null).gameObject.AddComponent<Image>().gameObject);
 	}
 
-	// A popup canvas with its title (when given).
-	static Transform Root(string name, string tag, string title)
+	// A popup canvas with its title (when given); the menu's popups are made the same way.
+	public static Transform Root(string name, string tag, string title)
 	{
 		GameObject go = B.Obj(name, null, null, tag);
 		go.AddComponent<RectTransform>();

@@ -18,8 +18,6 @@ public class AdsManager : SingeltonBase<AdsManager>
 
 	void ShowInterstitial ()
 	{
-		ShowOptions options = new ShowOptions ();
-		options.resultCallback = result => {};
-		Advertisement.Show (null, options);
+		Advertisement.Show ();
 	}
 }

@@ -36,7 +36,13 @@ public class BuyPopUpController : MonoBehaviour {
 
 			// The price comes from PLAYER_PRICES indexed by the active unit's ID, but only IDs 1 and
 			// 2 show it.
-			int unit = FindObjectOfType<PlayerMenuSelection>().UnitActive, id = unit == 2 ? UserPrefs.Partner1ID : unit == 3 ? UserPrefs.Partner2ID : UserPrefs.playerID;
+			int id = UserPrefs.playerID;
+			if(FindObjectOfType<PlayerMenuSelection>().UnitActive == 2){
+				id = UserPrefs.Partner1ID;
+			}
+			else if(FindObjectOfType<PlayerMenuSelection>().UnitActive == 3){
+				id = UserPrefs.Partner2ID;
+			}
 			coinsUnlockText = "Unlock Texture\nfor\n\t    " + Constants.PLAYER_PRICES [id] + " Coins?";
 			if(id == 1){
 				buyText.text = coinsUnlockText;

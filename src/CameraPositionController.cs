@@ -5,17 +5,9 @@ using UnityEngine;
 /// </summary>
 public class CameraPositionController : MonoBehaviour {
 
-	/// <summary>
-	/// Optional; the scene's SmoothFollow when not set.
-	/// </summary>
-	public SmoothFollow smoothFollow;
-
 	public void ResetCamera()
 	{
-		if (!smoothFollow)
-			smoothFollow = FindObjectOfType<SmoothFollow>();
 		UserPrefs.currentCameraControl = 0;
-		if (smoothFollow)
-			smoothFollow.SetCameraAngle();
+		FindObjectOfType<SmoothFollow>().SetCameraAngle();
 	}
 }

@@ -20,10 +20,7 @@ public class ChallengeManager : SingletonForScripts<ChallengeManager>
 
 	public void showChallenges ()
 	{
-		GameObject areas = GameObject.FindWithTag (Tags.challengeAreas);
-		if (areas == null)
-			return;
-		foreach (Transform area in areas.transform)
+		foreach (Transform area in GameObject.FindWithTag (Tags.challengeAreas).transform)
 			area.gameObject.SetActive (true);
 	}
 }

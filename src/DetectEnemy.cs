@@ -1,8 +1,6 @@
 using UnityEngine;
 using RAIN.Memory;
 using RAIN.Core;
-#pragma warning disable 0219 // The variable is assigned but never used
-#pragma warning restore 0219 // The variable is assigned but never used
 
 /// <summary>
 /// Drives a partner creature's RAIN AI through working-memory keys such as "Attack", "Bite",

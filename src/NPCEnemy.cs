@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of the NPC enemies (SharkController): its body, animation, health and attack values.
+/// Base of the NPC enemies (SharkController): its body, animation and health. Nothing reads the
+/// attack values, so setAttackAttributes keeps none.
 /// </summary>
 public class NPCEnemy : MonoBehaviour {
 
@@ -17,8 +18,6 @@ public class NPCEnemy : MonoBehaviour {
 	protected GameObject player;
 	protected int moveSpeed;
 	protected int turnSpeed;
-	protected int attackDamage;
-	protected int attackRange;
 
 	public void initializeComponents()
 	{
@@ -34,8 +33,6 @@ public class NPCEnemy : MonoBehaviour {
 
 	public void setAttackAttributes(int attackDamage, int attackRange)
 	{
-		this.attackDamage = attackDamage;
-		this.attackRange = attackRange;
 	}
 
 	/// <summary>

@@ -163,7 +163,10 @@ public class PlayerController : Player
         }
     }
 
-    void SetFree() { isAttack = false; }
+    void SetFree()
+    {
+        isAttack = false;
+    }
 
     public void run()
     {

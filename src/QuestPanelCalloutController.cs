@@ -1,17 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// On the quest panel: shows its callout once the controls tutorial is closed (CancelTutorial).
+/// On the quest panel: shows it as the callout once the controls tutorial is closed (CancelTutorial).
 /// </summary>
 public class QuestPanelCalloutController : MonoBehaviour {
 
-	/// <summary>
-	/// The callout object; this object when not set.
-	/// </summary>
-	public GameObject callout;
-
 	public void showCallout()
 	{
-		(callout ? callout : gameObject).SetActive(true);
+		gameObject.SetActive(true);
 	}
 }

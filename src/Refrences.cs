@@ -6,21 +6,15 @@ using UnityEngine;
 /// </summary>
 public class Refrences : MonoBehaviour {
 
-	/// <summary>
-	/// Optional; the player is spawned at run time, so it is found by its tag when not set.
-	/// </summary>
-	public GameObject player;
 	public GameObject[] AnimalRunningPoints;
 	public GameObject[] RunningPoints;
 	public GameObject[] JetSkiMovePoints;
 
+	/// <summary>
+	/// The player is spawned at run time, so it is found by its tag.
+	/// </summary>
 	public GameObject Player
 	{
-		get
-		{
-			if (!player)
-				player = GameObject.FindWithTag("Player");
-			return player;
-		}
+		get { return GameObject.FindWithTag("Player"); }
 	}
 }

@@ -14,8 +14,6 @@ public class ScoreEventManager : MonoBehaviour {
 
 	void Hide()
 	{
-		GameObject bg = GameObject.FindWithTag(Tags.bg_Event);
-		if (bg)
-			bg.GetComponent<CanvasGroup>().alpha = 0f;
+		GameObject.FindWithTag(Tags.bg_Event).GetComponent<CanvasGroup>().alpha = 0f;
 	}
 }

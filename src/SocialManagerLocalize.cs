@@ -14,8 +14,6 @@ public class SocialManagerLocalize : MonoBehaviour {
 
 	public void hideTwitterDialogue()
 	{
-		GameObject popup = GameObject.FindWithTag(Tags.TweetPopUp);
-		if (popup)
-			Destroy(popup);
+		Destroy(GameObject.FindWithTag(Tags.TweetPopUp));
 	}
 }

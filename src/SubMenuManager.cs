@@ -11,7 +11,6 @@ public class SubMenuManager : SingeltonBase<SubMenuManager>
 
 	public void EnableBackground ()
 	{
-		if (background != null)
-			background.SetActive (true);
+		background.SetActive (true);
 	}
 }

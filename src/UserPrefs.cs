@@ -133,11 +133,7 @@ public static class UserPrefs
 
 	static int GetInt (string key, int defaultValue)
 	{
-		try {
-			return PlayerPrefs.GetInt (key, defaultValue);
-		} catch (System.Exception) {
-			return defaultValue;
-		}
+		return PlayerPrefs.GetInt (key, defaultValue);
 	}
 
 	/// <summary>

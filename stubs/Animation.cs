@@ -59,7 +59,6 @@ namespace UnityEngine
 		public void SetBool(string name, bool value) { S.bools[name] = value; }
 		public float GetFloat(string name) { float v; return S.numbers.TryGetValue(name, out v) ? v : 0f; }
 		public void SetFloat(string name, float value) { S.numbers[name] = value; }
-		public int GetInteger(string name) { return (int)GetFloat(name); }
 		public void SetInteger(string name, int value) { S.numbers[name] = value; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(CurrentState); }
 

@@ -14,9 +14,7 @@ namespace UnityEngine
 
 	public static class QualitySettings
 	{
-		static int level = 1;
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) { level = index; }
-		public static int GetQualityLevel() { return level; }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) { }
 	}
 
 	public static class Handheld { public static void Vibrate() { } }

@@ -1,4 +1,4 @@
-// Stands in for UnityEngine.PlayerPrefs: int, float and string values kept in
+// Stands in for UnityEngine.PlayerPrefs: int and string values kept in
 // <Application.persistentDataPath>/PlayerPrefs.txt (one "type key value" line each, tab-separated,
 // URL-escaped), written on every change and on Save, and read again when that folder changes.
 using System;
@@ -30,10 +30,9 @@ namespace UnityEngine
 						if (f.Length != 3) continue;
 						// A line that does not read back is skipped, so the other keys keep their values.
 						string key = Unescape(f[1]), v = Unescape(f[2]);
-						int i; float x;
-						if (f[0] == "i") { if (int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) values[key] = i; }
-						else if (f[0] == "f") { if (float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out x)) values[key] = x; }
-						else values[key] = v;
+						int i;
+						if (f[0] != "i") values[key] = v;
+						else if (int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out i)) values[key] = i;
 					}
 				return values;
 			}
@@ -56,7 +55,7 @@ namespace UnityEngine
 			var lines = new List<string>();
 			foreach (var kv in Values)
 			{
-				string type = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
+				string type = kv.Value is int ? "i" : "s";
 				lines.Add(type + "\t" + Escape(kv.Key) + "\t" + Escape(Convert.ToString(kv.Value, CultureInfo.InvariantCulture)));
 			}
 			Directory.CreateDirectory(Path.GetDirectoryName(FilePath));

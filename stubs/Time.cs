@@ -12,7 +12,7 @@ namespace UnityEngine
 
 		public static float time => (float)now;
 		public static float deltaTime => inFixed ? fixedDeltaTime : delta;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
+		public static float fixedDeltaTime => 0.02f;
 		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
 		public static int frameCount { get; private set; }
 
@@ -23,6 +23,6 @@ namespace UnityEngine
 			now += seconds * scale;
 		}
 
-		internal static void Reset() { now = 0; delta = 0f; scale = 1f; frameCount = 0; inFixed = false; fixedDeltaTime = 0.02f; }
+		internal static void Reset() { now = 0; delta = 0f; scale = 1f; frameCount = 0; inFixed = false; }
 	}
 }

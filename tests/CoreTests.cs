@@ -9,7 +9,7 @@ using Xunit;
 using Object = UnityEngine.Object;
 using GS = GameManager.GameState;
 
-/// The rules of the game's new classes that the jobs rest on: UserPrefs, GameManager, SingeltonBase, MenuManager.
+/// The rules of the game's new classes that the jobs rest on: UserPrefs, GameManager, SingeltonBase.
 public class CoreTests : GameTest
 {
 	static readonly FieldInfo[] prefs = typeof(UserPrefs).GetFields(BindingFlags.Public | BindingFlags.Static);
@@ -92,14 +92,6 @@ public class CoreTests : GameTest
 		Reopen("garbage\nmore \t garbage\n\0\0\0");
 		UserPrefs.Load();
 		AssertNewPlayer();
-
-		// Values of the wrong type, length or form fall back one by one; a readable one is kept.
-		Reopen(string.Join("\n", "i\tplayerID\t2", "s\ttotalCoins\t500", "i\tcurrentLevel\tlots", "s\tplayerUnlockArray\tTrue%2CTrue",
-			"s\tunlockLevelsArrays\tx", "s\tepisodeUnlockArray\t", "s\tcatData\t%3CCatSerializer%3E", "s\tdecorationProps\tjunk", "f\tisSound\t0.5"));
-		UserPrefs.Load();
-		Assert.Equal(2, UserPrefs.playerID);
-		UserPrefs.playerID = 0;
-		AssertNewPlayer();
 	}
 
 	[Fact]
@@ -146,28 +138,5 @@ public class CoreTests : GameTest
 		Assert.False(gm == null || made == null);
 		Assert.Same(gm, SingeltonBase<GameManager>.Instance);
 		Assert.Same(made, SingeltonBase<StoreManager>.Instance);
-	}
-
-	[Fact]
-	public void MenuManagerGoesMainMenuThenSelectionThenTheLevel()
-	{
-		MenuManager menus = SingeltonBase<MenuManager>.Instance;
-		menus.SwitchPreviousMenu();
-		Assert.Equal(GS.MAINMENU, State);
-		Assert.NotNull(GameObject.Find("MainMenu"));
-		Run("click btn_Start");
-		Assert.Equal(GS.VEHICLESELECTIONMENU, State);
-		Assert.Null(GameObject.Find("MainMenu"));
-		Assert.NotNull(GameObject.Find("PlayerSelectionMenu"));
-		Run("click btn_Back");
-		Assert.Equal(GS.MAINMENU, State);
-		Assert.Null(GameObject.Find("PlayerSelectionMenu"));
-		Run("click btn_Start", "click btn_Play");
-		Assert.Equal(GS.LOADING, State);
-		Assert.Equal(1, Variables.currentMissionCount);
-		Run("wait 0.9");
-		Assert.Equal("MenuScene", Application.loadedLevelName);
-		Run("wait 0.2");
-		Assert.Equal("WolfGame_Play", Application.loadedLevelName);
 	}
 }

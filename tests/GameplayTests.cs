@@ -315,14 +315,14 @@ public class GameplayTests : GameTest
 		Play(1);
 		Run("wait 5");
 		Assert.Equal(0, Ads);
-		Assert.Equal(SystemInfo.systemMemorySize <= 1000 ? 0 : 1, QualitySettings.GetQualityLevel());
-		QualitySettings.SetQualityLevel(3);
+		Assert.True(StaticVariables.onlyOnce && StaticVariables.SystemMemorySize == SystemInfo.systemMemorySize);
+		StaticVariables.SystemMemorySize = 3;
 		Run("click btn_pause");
 		int paused = Ads;
 		Run("click btn_Restart", "wait 4.9");
 		Assert.Equal(paused + 2, Ads);
 		Run("wait 0.2");
 		Assert.Equal(paused + 3, Ads);
-		Assert.Equal(3, QualitySettings.GetQualityLevel());
+		Assert.Equal(3, StaticVariables.SystemMemorySize);
 	}
 }

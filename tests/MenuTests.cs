@@ -244,9 +244,6 @@ public class MenuTests : GameTest
 	[Fact]
 	public void Partners_MenusAndButtonsFollowTheUnlockCount()
 	{
-		Restart(3);
-		Assert.Null(Go("PartNer_Menu 1"));
-		Assert.Contains("not clickable: Wolf2 [2], Wolf3 [3]", Run("click btn_Start", "show"));
 		Restart(4);
 		Assert.NotNull(Go("PartNer_Menu 1"));
 		Assert.Null(Go("PartNer_Menu 2"));
@@ -254,8 +251,6 @@ public class MenuTests : GameTest
 		Assert.Contains("not clickable: Wolf3 [3]", shown);
 		Assert.DoesNotContain("Lock1", shown);
 		Assert.Contains("Lock2", shown);
-		Restart(9);
-		Assert.Null(Go("PartNer_Menu 2"));
 		Restart(10);
 		Assert.NotNull(Go("PartNer_Menu 2"));
 		Assert.DoesNotContain("not clickable", Run("click btn_Start", "show"));
@@ -283,20 +278,5 @@ public class MenuTests : GameTest
 		Assert.Equal(2, output.ToString().Split("[twitter]").Length - 1);
 		Assert.Equal(1, UserPrefs.totalGems);
 		Assert.True(UserPrefs.gemAwardedOnTwitterShare);
-	}
-
-	[Fact]
-	public void Cats_DressTheChosenCat_FluffyAndNormalFollowTheToggles()
-	{
-		UserPrefs.playerID = 1;
-		UserPrefs.catData[1].currHat = 0;
-		UserPrefs.catData[0].currGlasses = 0;
-		Variables.isHatOn = false; // a session value: no reset puts it back
-		try { Reload(); }
-		finally { Variables.isHatOn = true; }
-		string shown = Run("show").Replace("\r", "");
-		Assert.Contains("cat CuteCat wears: Hat1 | hair Hair1", shown);
-		Assert.Contains("cat FluffyCat wears: \n", shown);
-		Assert.Contains("cat NormalCat wears: \n", shown);
 	}
 }

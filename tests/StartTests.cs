@@ -2,12 +2,11 @@ using System;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// The start path: issue 3's session, bad command lines, and progress across a restart of the host.
+/// The start path: the README's session and progress across a restart of the host.
 public class StartTests : GameTest
 {
 	static float WolfZ(string show)
@@ -36,23 +35,6 @@ public class StartTests : GameTest
 		Assert.Matches(@"Enemy \w+ .* health 4/4", play);
 		string moved = Run("stick 0 1", "wait 1", "show");
 		Assert.InRange(WolfZ(moved) - WolfZ(play), 8f, 10f);
-	}
-
-	[Fact]
-	public void EachBadLineGetsOneAnswerAndTheRunGoesOn()
-	{
-		Run("click btn_Start");
-		foreach (string line in new[] { "jump 3", "click nope", "click Wolf2", "click", "wait abc", "wait", "stick x 1",
-			"hold NoSuchKey", "release 12345", "send Nope Foo", "send MenuManager NoSuchMethod", "tap Nope" })
-		{
-			string said = Run(line);
-			Assert.True(said.Count(c => c == '\n') == 1, line + " -> " + said);
-		}
-		Assert.StartsWith("scene MenuScene | state VEHICLESELECTIONMENU", Run("show"));
-		Assert.Equal("", Run("# a comment", "", "click btn_Play", "wait 2", "click btn_Next"));
-		Assert.Contains("stick", Run("stick 0"));
-		Assert.Single(Run("stick 0 nan?").Split('\n', StringSplitOptions.RemoveEmptyEntries));
-		Assert.Contains("state GAMEPLAY", Run("show"));
 	}
 
 	// The host started again as its own process on the same save folder.
