@@ -30,9 +30,10 @@ public class BirdsController : MonoBehaviour {
 
 		if(startCal && !isDead){
 			if(!changeRot){
-				transform.eulerAngles = new Vector3(transform.localRotation.x,
-				                                    transform.localRotation.y + 180,
-				                                    transform.localRotation.z);
+				transform.eulerAngles = new Vector3(transform.eulerAngles.x,
+				                                    transform.eulerAngles.y + 180,
+				                                    transform.eulerAngles.z);
+				changeRot = true;
 			}
 
 			// Between 5 and 10 units away and not yet flying, the bird walks 0.05 per frame. A
@@ -123,6 +124,7 @@ public class BirdsController : MonoBehaviour {
 
 		if(obj.gameObject.CompareTag("Player")){
 			startCal = true;
+			changeRot = false;
 			anim.enabled = true;
 			gameObject.transform.LookAt(obj.transform);
 		}		

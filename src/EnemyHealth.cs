@@ -37,8 +37,9 @@ public class EnemyHealth : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// This is not a pure query. At zero health, every call disables ShooterControll, sets the AI's
-	/// Death flag and hides the HUD bar. Update and LateUpdate call it every frame.
+	/// This is not a pure query. At zero health, every call disables ShooterControll and sets the
+	/// AI's Death flag; the first also hides the HUD bar and sets death. Update and LateUpdate call
+	/// it every frame.
 	/// </summary>
 	public bool checkDeath(){
 		if(enemyHealth <= 0){
@@ -48,9 +49,10 @@ public class EnemyHealth : MonoBehaviour {
 			if(gameObject.GetComponentInChildren<RAIN.Core.AIRig>()){
 				gameObject.GetComponentInChildren<RAIN.Core.AIRig>().AI.WorkingMemory.SetItem("Death",true);
 			}
-			if(GameObject.FindGameObjectWithTag("Hud")){
+			if(GameObject.FindGameObjectWithTag("Hud") && !death){
 				GameObject.FindGameObjectWithTag("Hud").GetComponent<EventHandler>().hideEnemyHealthBar();
 			}
+			death = true;
 			return true;
 		}
 		return false;

@@ -138,6 +138,7 @@ public class EventHandler : MonoBehaviour
 		if(Variables.isPlayerHealthBarShowing == true && Time.time > playerHealthDisplayDuration + playerHitTimeStamp)
 		{
 			playerHitTimeStamp = Time.time;
+			hidePlayerHealthBar();
 		} 
 
 		// Pausing falls through to the last branch, so it clears both isRun and isBoost without
@@ -623,12 +624,12 @@ public class EventHandler : MonoBehaviour
 
 	private bool grab=false;
 	/// <summary>
-	/// Toggles between picking up and releasing. The grab flag is kept here and is not read back
-	/// from the detector.
+	/// Toggles between picking up and releasing. The grab flag is kept here; a press while the
+	/// detector holds nothing picks up again.
 	/// </summary>
 	public void GrabObject(){
 
-		if(!grab)
+		if(!grab || GameObject.FindGameObjectWithTag("CougarDetect").GetComponent<NPCDetectorCougarEdition>().GrabedObejctInMouth == null)
 		{
 		GameObject.FindGameObjectWithTag("CougarDetect").GetComponent<NPCDetectorCougarEdition>().checkForNearByObject();
 			grab=true;

@@ -22,14 +22,14 @@ public class LevelCompleteListener : MonoBehaviour
 
         manager = GameObject.Find("Manager");
         // Unlocks one more level only when the finished level is the highest unlocked one.
-        // Replaying an earlier level unlocks nothing. Example: currentLevel 4 with the first entry
+        // Replaying an earlier level unlocks nothing. Example: currentLevel 4 with the episode's entry
         // at 5 raises it to 6.
-        if (UserPrefs.unlockLevelsArrays[0] == UserPrefs.currentLevel + 1)
+        if (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] == UserPrefs.currentLevel + 1)
         {
             // Level 17 is the last index, so the unlock count never passes 18.
             if (UserPrefs.currentLevel < 17)
             {
-                UserPrefs.unlockLevelsArrays[0] = UserPrefs.unlockLevelsArrays[0] + 1;
+                UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] + 1;
             }
         }
 

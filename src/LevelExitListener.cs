@@ -12,7 +12,7 @@ public class LevelExitListener : MonoBehaviour
     {
         Time.timeScale = 0;
         manager = GameObject.Find("Manager");
-        if (gameObject.name.Equals("btnCancel"))
+        if (gameObject.name.Equals("btn_Cancel"))
         {
             SubMenuManager.Instance.EnableBackground();
         }

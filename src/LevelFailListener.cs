@@ -123,7 +123,7 @@ public class LevelFailListener : MonoBehaviour
 
     private void NextLevel()
     {
-		if (UserPrefs.currentLevel + 1 > 18) {
+		if (UserPrefs.currentLevel + 1 >= 18) {
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode] = true;
 

@@ -28,6 +28,8 @@ public class LevelRateUsListener : MonoBehaviour
             Destroy((GameObject.FindWithTag("RateUs")));
             Variables.neverRateUs = true;
             UserPrefs.isRatesUS = true;
+            UserPrefs.Save();
+            GameManager.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
         }
         else if (name.Equals("btn_Later"))
         {

@@ -86,11 +86,13 @@ public class NPCAttackController : MonoBehaviour {
 		
 	}
 	void OnTriggerExit(Collider collide){
-		getHit = false;
-		SetIdleAnim ();
-		// The animator switches off two seconds after exit, unless something re-enters, since the
-		// Invoke is not cancelled.
-		Invoke ("SetAnimOff", 2.0f);
+		if (collide.gameObject.CompareTag ("Player")) {
+			getHit = false;
+			SetIdleAnim ();
+			// The animator switches off two seconds after the player's exit, unless something
+			// re-enters, since the Invoke is not cancelled.
+			Invoke ("SetAnimOff", 2.0f);
+		}
 
 	}
 

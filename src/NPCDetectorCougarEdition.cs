@@ -159,7 +159,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
     public IEnumerator GrabObject(Collider collide)
     {
         yield return new WaitForSeconds(0.2f);
-        if (collide.gameObject.tag.Contains("Enemy") && collide.GetComponent<EnemyHealth>().checkDeath())
+        if (GrabedObejctInMouth == null && collide.gameObject.tag.Contains("Enemy") && collide.GetComponent<EnemyHealth>().checkDeath())
         {
             PlayerAnim.SetBool("Grab", true);
             //2.Frezze the rigidbody
@@ -193,7 +193,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
                 collide.gameObject.transform.localPosition = new Vector3(0.29f, 0.11f, 0.062f);
                 collide.gameObject.transform.localRotation = Quaternion.Euler(38.23659f, 268.6461f, 271.9001f);
             }
-            // Setting this blocks further attacks until SetFree clears it.
+            // Setting this blocks further attacks and grabs until SetFree clears it.
             GrabedObejctInMouth = collide;
            
         }
@@ -208,15 +208,15 @@ public class NPCDetectorCougarEdition : MonoBehaviour
     {
         if (GrabedObejctInMouth != null)
         {
-            PlayerAnim.SetBool("Grab", true);
+            PlayerAnim.SetBool("Grab", false);
             Debug.Log(GrabedObejctInMouth.gameObject.name + " Has been set freee");
             GrabedObejctInMouth.gameObject.transform.parent = null;
             GrabedObejctInMouth.GetComponent<Animator>().enabled = false;
             GrabedObejctInMouth.GetComponent<Rigidbody>().isKinematic = false;
-            // Each assignment replaces the last, so only FreezePositionZ is left in effect.
+            // Rotation and the X and Z positions stay frozen together.
             GrabedObejctInMouth.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezeRotation;
-            GrabedObejctInMouth.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX;
-            GrabedObejctInMouth.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
+            GrabedObejctInMouth.GetComponent<Rigidbody>().constraints |= RigidbodyConstraints.FreezePositionX;
+            GrabedObejctInMouth.GetComponent<Rigidbody>().constraints |= RigidbodyConstraints.FreezePositionZ;
             if(GrabedObejctInMouth.GetComponent<IdleToRunAnimal>())
             {
                 GrabedObejctInMouth.GetComponent<IdleToRunAnimal>().enabled = false;
@@ -345,7 +345,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
 
 
 	/// <summary>
-	/// Starts a grab on every Enemy within 3 units; col keeps the last one found.
+	/// Starts a grab on every Enemy within 3 units; the first dead one is taken, and col keeps the
+	/// last one found.
 	/// </summary>
 	public void checkForNearByObject()
 	{
@@ -377,8 +378,8 @@ public class NPCDetectorCougarEdition : MonoBehaviour
         //!logic : Get all the colliders near by the object then check tag wise, i hope it works
         Collider[] colliders = Physics.OverlapSphere(transform.position, 4f);
 
-        // Stops at the first Enemy, dead or alive. A non-enemy after it cannot hide the button,
-        // and an empty result leaves activeButton as it was.
+        // Stops at the first Enemy, dead or alive; the button shows only if that one is dead.
+        activeButton = false;
         foreach (Collider collide in colliders)
         {
 			//	Continue with grab to make the grab button visible/ in-visible

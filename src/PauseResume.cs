@@ -33,6 +33,9 @@ public class PauseResume : MonoBehaviour
         btn_jump.GetComponent<CanvasGroup>().interactable = false;
         btn_jump.GetComponent<CanvasGroup>().blocksRaycasts = false;
 
+        btn_attack.GetComponent<CanvasGroup>().interactable = false;
+        btn_attack.GetComponent<CanvasGroup>().blocksRaycasts = false;
+
         // The joystick has its own pause flag and stops reading input through it, separately from
         // the buttons.
         joyStick.pause = true;
@@ -54,6 +57,9 @@ public class PauseResume : MonoBehaviour
 
         btn_jump.GetComponent<CanvasGroup>().interactable = true;
         btn_jump.GetComponent<CanvasGroup>().blocksRaycasts = true;
+
+        btn_attack.GetComponent<CanvasGroup>().interactable = true;
+        btn_attack.GetComponent<CanvasGroup>().blocksRaycasts = true;
 
         joyStick.pause = false;
         Variables.isPaused = false;

@@ -214,9 +214,10 @@ public class PlayerController : Player
             gameObject.GetComponent<PlayerRunningEffectController>().playSkidEffect();
             isBusy = true;
             isSkid = true;
-            // This is a flat 0.15 loss that skips setHealth, so this path never triggers
-            // LevelFail.
+            // This is a flat 0.15 loss that skips setHealth; a bar emptied by it fails the level.
             healthBar.GetComponent<UnityEngine.UI.Image>().fillAmount = healthBar.GetComponent<UnityEngine.UI.Image>().fillAmount - 0.15f;
+            if (healthBar.GetComponent<UnityEngine.UI.Image>().fillAmount <= 0f)
+                Camera.main.GetComponent<GameOverManager>().LevelFail();
             Invoke("ResetIdle", 1.5f);
         }
     }

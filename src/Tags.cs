@@ -85,7 +85,7 @@ public class Tags {
     public const string lbl_EventDescription = "lbl_EventDescription";
     public const string btn_Hint = "btn_Hint";    
     public const string AlignedArrow = "AlignedArrow";
-    public const string btn_Up = "btn_Down";
+    public const string btn_Up = "btn_Up";
     public const string btn_Down = "btn_Down";
 
     //Level Stuff

@@ -28,7 +28,8 @@ public class TempGamePlayButtonScipt : MonoBehaviour
     {
         anim.SetBool("JumpAttack", true);
         NPCDetectByCougar.KillIt = true;
-        // If pressed again within the second, the first Invoke ends the window early.
+        // Pressed again within the second, the window restarts from the new press.
+        CancelInvoke("DisableKillIt");
         Invoke("DisableKillIt", 1f);
     }
     
@@ -36,6 +37,7 @@ public class TempGamePlayButtonScipt : MonoBehaviour
     {
         anim.SetBool("NormalAttack", true);
         NPCDetectByCougar.KillIt = true;
+        CancelInvoke("DisableKillIt");
         Invoke("DisableKillIt", 1f);
     }
 

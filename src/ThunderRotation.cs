@@ -57,8 +57,8 @@ public class ThunderRotation : MonoBehaviour {
         }
         else
         {
-            // CancelInvoke with no arguments also stops changeRotation, so repositioning ends too.
-            CancelInvoke();
+            // Only the sound stops; changeRotation keeps repositioning.
+            CancelInvoke("playThunderSound");
             isInvoking = false;
         }
     }

@@ -20,6 +20,8 @@ public class fadeOutText : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+        if (fadeOut)
+            FadeOut();
         GetComponent<Renderer>().material.color = color;
 	}
 

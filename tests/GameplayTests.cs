@@ -252,6 +252,9 @@ public class GameplayTests : GameTest
 		Run("wait 0.1");
 		Assert.Equal(1, Variables.currentMissionCount);
 		Assert.Equal(new Vector3(-15, 0, 5), Go("Stag").transform.position);
+		Health("Hare").getDamage(1);
+		Run("wait 0.1");
+		Assert.Equal(1, Hud.enemyHealthPanel.alpha);
 		UserPrefs.currentLevel = 6;
 		Run("click btn_pause", "click btn_Restart", "wait 0.5", "click btn_Next");
 		Health("Deer1").getDamage(4);
@@ -270,14 +273,18 @@ public class GameplayTests : GameTest
 	{
 		Play(2);
 		RunToPrey();
-		Run("click btn_attack", "wait 0.5", "click GrabButton", "wait 0.3");
+		Run("click btn_attack", "wait 0.5");
+		GameObject twin = Object.Instantiate(Go("Hare"), Go("Hare").transform.position + Vector3.right, Quaternion.identity) as GameObject;
+		Run("click GrabButton", "wait 0.3");
 		NPCDetectorCougarEdition jaw = Object.FindObjectOfType<NPCDetectorCougarEdition>();
 		Assert.Equal("Hare", jaw.GrabedObejctInMouth.name);
+		Assert.Null(twin.transform.parent);
 		Run("click btn_attack");
 		Assert.False(jaw.KillIt);
 		Run("click GrabButton");
 		Assert.Null(Go("Hare").transform.parent);
 		Assert.Null(jaw.GrabedObejctInMouth);
+		Assert.False(Wolf.GetComponent<Animator>().GetBool("Grab"));
 		Assert.Equal(1, Variables.currentMissionCount);
 		Run("click btn_attack");
 		Assert.True(jaw.KillIt);

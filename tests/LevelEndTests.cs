@@ -129,7 +129,8 @@ public class LevelEndTests : GameTest
 		Assert.Equal(GS.PAUSEMENU, State);
 		Assert.True(Has("LevelExit"));
 		Assert.Equal(0f, Time.timeScale);
-		Assert.False(Clicks("btn_jump") || Clicks("btn_Camera") || Clicks("btn_pause"));
+		Assert.False(Clicks("btn_jump") || Clicks("btn_Camera") || Clicks("btn_pause") || Clicks("btn_attack"));
+		Assert.True(Object.FindObjectOfType<SubMenuManager>().background.activeSelf);
 		Run("stick 0 1", "wait 1");
 		Assert.Equal(0f, Wolf.position.z);
 		Assert.True(Clicks("btn_Resume"));
@@ -140,6 +141,7 @@ public class LevelEndTests : GameTest
 		Run("click btn_pause", "click btn_Cancel");
 		Assert.Equal(GS.GAMEPLAY, State);
 		Assert.False(Has("LevelExit"));
+		Assert.True(Clicks("btn_attack"));
 		Run("click btn_pause", "click btn_Restart");
 		Assert.Equal(Vector3.zero, Wolf.position);
 		Assert.Equal(1, Variables.currentMissionCount);
@@ -250,6 +252,14 @@ public class LevelEndTests : GameTest
 		Run("wait 1.5");
 		Assert.NotEqual("Death", Anim);
 		Assert.Equal(GS.GAMEPLAY, State);
+		Wolf.position = new Vector3(40, 0, 0);
+		Run("wait 0.1");
+		car.StopCar = false;
+		Bar.fillAmount = 0.1f;
+		Wolf.position = car.transform.position + new Vector3(2.5f, 0, 0);
+		Run("wait 0.1");
+		Assert.Equal(0f, Bar.fillAmount);
+		Assert.Equal(GS.CAMERAROTATION, State);
 	}
 
 	[Fact]
@@ -339,7 +349,8 @@ public class LevelEndTests : GameTest
 		Run("click btn_Never");
 		Assert.True(UserPrefs.isRatesUS && Variables.neverRateUs);
 		Assert.False(Has("RateUs"));
-		Assert.Equal(GS.RATEUS, State);
+		Assert.Equal(GS.LEVELCOMPLETE, State);
+		Assert.True(Has("LevelComplete"));
 		Open(GS.RATEUS);
 		Run("click Star3");
 		Transform filled = Go("FilledStars").transform, empty = Go("EmptyStars").transform;
@@ -372,6 +383,12 @@ public class LevelEndTests : GameTest
 		Brief();
 		Fail();
 		Run("click btn_Home");
+		Assert.Equal(GS.MAINMENU, State);
+		Assert.Equal("MenuScene", Scene);
+		Play(18, 0, 18);
+		Fail();
+		Assert.Equal("", Run("click btn_Skip"));
+		Assert.Equal(17, UserPrefs.currentLevel);
 		Assert.Equal(GS.MAINMENU, State);
 		Assert.Equal("MenuScene", Scene);
 	}

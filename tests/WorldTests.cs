@@ -123,6 +123,10 @@ public class WorldTests : GameTest
 		Play();
 		Transform bird = T("Bird");
 		Animator a = bird.GetComponent<Animator>();
+		Put("Bird", 8, 0);
+		Run("wait 0.2");
+		Assert.True(bird.forward.x < -0.99f);
+		Go(Vector3.zero);
 		Put("Bird", 0, 8);
 		Run("wait 0.2");
 		Assert.True(a.GetBool("IsWalk") && Vector3.Distance(bird.position, Wolf.position) > 8.5f);
@@ -189,7 +193,7 @@ public class WorldTests : GameTest
 		Effects.clip = null;
 		spot.position = a;
 		Run("wait 4.1");
-		Assert.True(Effects.clip == null && thunder.position == b);
+		Assert.True(Effects.clip == null && thunder.position == a);
 	}
 
 	[Fact]
@@ -305,10 +309,11 @@ public class WorldTests : GameTest
 		Run("wait 1.1", "send AnimalDescriptionPanel CloseAnimate", "wait 2.1", "send Statue OnBecameInvisible");
 		Near(new Vector3(0, 0.65f, 3), slides());
 		Assert.False(Get<MeshRenderer>("Statue").enabled || Get<Animator>("StatueRig").enabled);
-		Run("send Statue OnBecameVisible", "send ReflectionCamera OnPostRender", "send FadeSign FadeOut", "send FadeSign FadeOut");
+		float fade = Get<MeshRenderer>("FadeSign").material.color.a;
+		Run("send Statue OnBecameVisible", "send ReflectionCamera OnPostRender");
 		Assert.True(Get<MeshRenderer>("Statue").enabled && Get<Animator>("StatueRig").enabled);
 		Assert.Same(MirrorReflection.m_ReflectionTexture, Get<Camera>("ReflectionCamera").targetTexture);
-		Assert.Equal(0.98f, Get<MeshRenderer>("FadeSign").material.color.a, 3);
+		Assert.Equal(fade - 0.02f, Get<MeshRenderer>("FadeSign").material.color.a, 3);
 		Run("send Wolf(Clone) playStealthEffect", "send Wolf(Clone) playSkidEffect", "send Wolf(Clone) stopStealthEffect");
 		Assert.True(O("SkidEffect") && !O("StealthEffect"));
 	}
