@@ -1,4 +1,4 @@
-// The gameplay scene's world beyond the levels (jobs 20-24), west of the wolf's start (x -40 to -130) so
+// The gameplay scene's world beyond the levels, west of the wolf's start (x -40 to -130) so
 // that play is not disturbed: birds, a shouting man, a wandering animal and human, a lake with the jet ski
 // and its rider, a shark and a whale, thunder, the road's horn, decoration props and their home spots, a
 // ragdoll, a static batch, timed destroys, the level's event groups (GameObjectInvoke), a village shown on

@@ -9,7 +9,7 @@ using Xunit;
 using Object = UnityEngine.Object;
 using GS = GameManager.GameState;
 
-/// The rules of the game's new classes that the jobs rest on: UserPrefs, GameManager, SingeltonBase.
+/// The rules of the game's new classes that the other tests rest on: UserPrefs, GameManager, SingeltonBase.
 public class CoreTests : GameTest
 {
 	static readonly FieldInfo[] prefs = typeof(UserPrefs).GetFields(BindingFlags.Public | BindingFlags.Static);

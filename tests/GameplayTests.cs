@@ -1,4 +1,4 @@
-// Gameplay jobs 9-12 (level start, moving, attack and kill, grab and carry) through the host's commands,
+// Gameplay (level start, moving, attack and kill, grab and carry) through the host's commands,
 // then the rules they rest on.
 using UnityEngine;
 using UnityEngine.UI;
@@ -31,7 +31,7 @@ public class GameplayTests : GameTest
 	static void Near(float expected, float actual, float by = 0.05f) { Assert.InRange(actual, expected - by, expected + by); }
 
 	[Fact]
-	public void Job9_LevelStartsWithPopulationBriefingAndHud()
+	public void LevelStartsWithPopulationBriefingAndHud()
 	{
 		Play(1, false);
 		Assert.Equal(GameManager.GameState.INTRO, State);
@@ -58,7 +58,7 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_MovingJumpingAndCameraViews()
+	public void MovingJumpingAndCameraViews()
 	{
 		Play(1);
 		Run("stick 0 0.5", "wait 1");
@@ -81,7 +81,7 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_AttackKillsPreyWithPartnerAndCompletesLevel()
+	public void AttackKillsPreyWithPartnerAndCompletesLevel()
 	{
 		Play(1);
 		Run("click btn_Partner1");
@@ -107,7 +107,7 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_GrabPreyAndCarryItToTheDen()
+	public void GrabPreyAndCarryItToTheDen()
 	{
 		Play(2);
 		RunToPrey();
@@ -127,7 +127,7 @@ public class GameplayTests : GameTest
 		Assert.False(hare);
 	}
 
-	// Rules the jobs rest on.
+	// Rules the tests above rest on.
 
 	[Fact]
 	public void SpeedsFollowStickRunThresholdAndStealth()

@@ -1,4 +1,4 @@
-// Jobs 13-18 (getting hurt and failing, level complete, level fail, pause, rate us, out of coins) through
+// Getting hurt and failing, level complete, level fail, pause, rate us and out of coins through
 // the host's commands, then the rules they rest on.
 using UnityEngine;
 using UnityEngine.UI;
@@ -53,7 +53,7 @@ public class LevelEndTests : GameTest
 	const string Ad = "[ads] interstitial", Market = "[url] market://details?id=com.brilaro.wolf.pack.attack2016";
 
 	[Fact]
-	public void Job13_BearHitsBlinkAndTheLowBarFailsTheLevel()
+	public void BearHitsBlinkAndTheLowBarFailsTheLevel()
 	{
 		Play(5, unlock: 5);
 		Run("stick 0 1", "wait 2.8", "stick 0 0", "wait 2.7");
@@ -75,7 +75,7 @@ public class LevelEndTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_LastPreyPaysUnlocksAndNextPlaysLevel2()
+	public void LastPreyPaysUnlocksAndNextPlaysLevel2()
 	{
 		Play();
 		KillDeer();
@@ -102,7 +102,7 @@ public class LevelEndTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_FailPopupRetriesAndCloses()
+	public void FailPopupRetriesAndCloses()
 	{
 		Play(6, unlock: 6);
 		Fail();
@@ -122,7 +122,7 @@ public class LevelEndTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_PauseStopsPlayAndItsButtonsResumeRestartAndGoHome()
+	public void PauseStopsPlayAndItsButtonsResumeRestartAndGoHome()
 	{
 		Play();
 		Assert.True(Clicks("btn_pause"));
@@ -153,7 +153,7 @@ public class LevelEndTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_ThirdCompletionAsksToRateAndAStarOpensTheStore()
+	public void ThirdCompletionAsksToRateAndAStarOpensTheStore()
 	{
 		Variables.rateCount = 2;
 		Play();
@@ -174,7 +174,7 @@ public class LevelEndTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_OutOfCoinsCancelsBackToTheFailPopupOrOpensTheStore()
+	public void OutOfCoinsCancelsBackToTheFailPopupOrOpensTheStore()
 	{
 		Play(6, 0, 5);
 		Fail();

@@ -1,4 +1,4 @@
-// Menu jobs 1-8 (DESIGN §7) through the host's commands, then the rules they rest on.
+// The menu through the host's commands, then the rules it rests on.
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -32,7 +32,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job1_PlayOpensSelectionWithSavedWolfInFront_BackReturnsAndSaves()
+	public void PlayOpensSelectionWithSavedWolfInFront_BackReturnsAndSaves()
 	{
 		UserPrefs.playerID = 2;
 		UserPrefs.Save();
@@ -51,7 +51,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job2_SkinButtonDressesTheUnitAndShowsTheBuyPanel()
+	public void SkinButtonDressesTheUnitAndShowsTheBuyPanel()
 	{
 		string shown = Run("click btn_Start", "click btn_Skin1", "show");
 		Assert.Contains("Wolf1 [1Seleted]", shown);
@@ -70,7 +70,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job3_YesWithEnoughCoinsUnlocksTheSkin()
+	public void YesWithEnoughCoinsUnlocksTheSkin()
 	{
 		UserPrefs.totalCoins = 500;
 		UserPrefs.Save();
@@ -87,7 +87,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job4_TappedWolfWalksToFront_FormerFrontWolfReturnsToItsSlot()
+	public void TappedWolfWalksToFront_FormerFrontWolfReturnsToItsSlot()
 	{
 		Run("click btn_Start", "tap Wolf_2");
 		Assert.Equal(1, PlayerPrefs.GetInt("playerID", -1));
@@ -103,7 +103,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job5_FreeCoinsByVideo_RestoreFindsNothing()
+	public void FreeCoinsByVideo_RestoreFindsNothing()
 	{
 		Run("click btn_Start", "click btn_FreeCoin");
 		Assert.Contains("[ads] rewardedVideoZone", output.ToString());
@@ -119,7 +119,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job6_PlayWithLockedSkinFallsBackTo0AndLoadsTheSavedLevel()
+	public void PlayWithLockedSkinFallsBackTo0AndLoadsTheSavedLevel()
 	{
 		UserPrefs.currentLevel = 2;
 		UserPrefs.Save();
@@ -133,7 +133,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job7_PartnerMenusHiddenAtFirst_TwitterOpenPostCancel()
+	public void PartnerMenusHiddenAtFirst_TwitterOpenPostCancel()
 	{
 		Assert.Null(Go("PartNer_Menu 1"));
 		Assert.Null(Go("PartNer_Menu 2"));
@@ -152,7 +152,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job8_CatsWearTheSavedOutfit_SendShowsAndHides()
+	public void CatsWearTheSavedOutfit_SendShowsAndHides()
 	{
 		Cat cat = UserPrefs.catData[0];
 		cat.currHat = 2; cat.currGlasses = 1; cat.currShoes = 3;

@@ -7,7 +7,8 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// Jobs 20-25; the world's objects are in host/World.cs.
+// Score, the HUD's other calls, the world's creatures and props, state scripts, effects and maths
+// helpers; the world's objects are in host/World.cs.
 public class WorldTests : GameTest
 {
 	static GameObject O(string name) => GameObject.Find(name);
@@ -36,7 +37,7 @@ public class WorldTests : GameTest
 	void Play() { Load(); Run("wait 1", "click btn_Next"); }
 
 	[Fact]
-	public void Job20_KnockedVaseScores500ShownThenHidden()
+	public void KnockedVaseScores500ShownThenHidden()
 	{
 		Play();
 		Run("send LevelEvents BreakableObjectsFunc");
@@ -65,7 +66,7 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_HudRefillTutorialTriggerButtonAndQuestFailure()
+	public void HudRefillTutorialTriggerButtonAndQuestFailure()
 	{
 		Play();
 		Hud.playerHealthBar.fillAmount = 0.5f;
@@ -102,7 +103,7 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_WolfHitsTheJetSkiAndThrowsItsRider()
+	public void WolfHitsTheJetSkiAndThrowsItsRider()
 	{
 		Play();
 		Assert.Equal("JetSkiPoint2", Target("JetSki").name);
@@ -267,7 +268,7 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void Job23_StateScriptsRunOnEntryAndExit()
+	public void StateScriptsRunOnEntryAndExit()
 	{
 		Play();
 		Animator w = Wolf.GetComponent<Animator>(), deer = Get<Animator>("Deer");
@@ -300,7 +301,7 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void Job24_NoticesSlideAndEffectsAnswerTheirMessages()
+	public void NoticesSlideAndEffectsAnswerTheirMessages()
 	{
 		Load();
 		Run("wait 1");
@@ -354,7 +355,7 @@ public class WorldTests : GameTest
 	}
 
 	[Fact]
-	public void Job25_MathsHelpers()
+	public void MathsHelpers()
 	{
 		Near(new Vector3(0, 20, 0), UtilityFunctions.eulerAnglesBetween(Quaternion.Euler(0, 350, 0), Quaternion.Euler(0, 10, 0)));
 		Assert.Equal(150f, UtilityFunctions.scale(0, 10, 100, 200, 5));
