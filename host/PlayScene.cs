@@ -26,7 +26,7 @@ public static class PlayScene
 			string name = "Wolf_Partner " + i;
 			Resources.Register("Player/" + name, () => Partner(name, null, Vector3.zero));
 		}
-		for (int n = 1; n <= 18; n++)
+		for (int n = 1; n <= Constants.levelsPerEpisode; n++)
 		{
 			int level = n;
 			Resources.Register("LevelPopulation/Level" + n, () => Level(level));
@@ -61,7 +61,7 @@ public static class PlayScene
 
 		// The briefing's camera stops: one per CHALLENGE_DESCRIPTION line, at that level's prey.
 		Transform objectives = B.Obj("MissionObjectives").transform;
-		for (int n = 1; n <= 18; n++)
+		for (int n = 1; n <= Constants.levelsPerEpisode; n++)
 		{
 			Transform level = B.Obj("Level " + n, objectives).transform;
 			for (int i = 0; i < Constants.CHALLENGE_DESCRIPTION[n - 1].Length; i++)

@@ -8,7 +8,7 @@ public class DenLevelComplete : MonoBehaviour
     {
         // A Kid is spawned only in levels 1 and 2, so the Kid checks below find nothing in other
         // levels.
-        if (UserPrefs.currentLevel == 1 || UserPrefs.currentLevel == 2)
+        if (UserPrefs.currentLevel == Constants.LEVEL_TWO || UserPrefs.currentLevel == Constants.LEVEL_THREE)
         {
             Instantiate(Resources.Load("Kid"),transform.position,Quaternion.identity);
         }

@@ -108,9 +108,9 @@ public class EnemyHealth : MonoBehaviour {
 			}
 			// On levels 0, 6, 11, 15 and 17, kills of objects tagged Animal also count toward the
 			// mission.
-			if(UserPrefs.currentLevel == 0 || UserPrefs.currentLevel == 6
-			   || UserPrefs.currentLevel == 11 ||UserPrefs.currentLevel == 15
-			   || UserPrefs.currentLevel == 17){
+			if(UserPrefs.currentLevel == Constants.LEVEL_ONE || UserPrefs.currentLevel == Constants.LEVEL_SEVEN
+			   || UserPrefs.currentLevel == Constants.LEVEL_TWELVE ||UserPrefs.currentLevel == Constants.LEVEL_SIXTEEN
+			   || UserPrefs.currentLevel == Constants.LEVEL_EIGHTEEN){
 				 if(checkDeath() && gameObject.tag.Contains("Animal")){
 					GameObject.FindGameObjectWithTag("Player").GetComponent<Animator>().SetBool("Eat",true);
 					gameObject.transform.position = 

@@ -102,7 +102,7 @@ public class GameOverManager : MonoBehaviour {
 			
 			// On levels 0 and 1, stores the player's position, with y fixed to 1, and its heading
 			// in the LoinGenration statics.
-			if ((UserPrefs.currentLevel == 0) || (UserPrefs.currentLevel == 1)) {
+			if ((UserPrefs.currentLevel == Constants.LEVEL_ONE) || (UserPrefs.currentLevel == Constants.LEVEL_TWO)) {
 				LoinGenration.CrocodilePosition = new Vector3(player.transform.position.x, 1, player.transform.position.z);
 				LoinGenration.CrocodileRotation = player.transform.eulerAngles;
 			}

@@ -27,7 +27,7 @@ public class LevelCompleteListener : MonoBehaviour
         if (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] == UserPrefs.currentLevel + 1)
         {
             // Level 17 is the last index, so the unlock count never passes 18.
-            if (UserPrefs.currentLevel < 17)
+            if (UserPrefs.currentLevel < Constants.LEVEL_EIGHTEEN)
             {
                 UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] + 1;
             }
@@ -42,7 +42,7 @@ public class LevelCompleteListener : MonoBehaviour
 
         // There is no next level after 17, so Next is hidden and Home and Retry are moved to fill
         // the row.
-        if (UserPrefs.currentLevel == 17)
+        if (UserPrefs.currentLevel == Constants.LEVEL_EIGHTEEN)
         {
             btnNext.GetComponent<Image>().enabled = false;
             btnNext.interactable = false;
@@ -124,10 +124,10 @@ public class LevelCompleteListener : MonoBehaviour
 
 		// Past the last level, play moves to level 0 if a following episode exists, otherwise to
 		// the main menu. Episodes are 1-based, so index currentEpisode is the next one.
-		if (UserPrefs.currentLevel + 1 >= 18) {
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode) {
             if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode] = true;
-				UserPrefs.currentLevel = 0;
+				UserPrefs.currentLevel = Constants.LEVEL_ONE;
 
 				UserPrefs.Save ();
 
@@ -142,7 +142,7 @@ public class LevelCompleteListener : MonoBehaviour
 
 		} else {
 			// Keeps currentLevel within 0..17.
-			if (UserPrefs.currentLevel < 17) {
+			if (UserPrefs.currentLevel < Constants.LEVEL_EIGHTEEN) {
 				UserPrefs.currentLevel++;
 			
 			}
@@ -156,7 +156,7 @@ public class LevelCompleteListener : MonoBehaviour
 
     private void LevelOfNextEp()
     {
-        if (UserPrefs.currentLevel < 17)
+        if (UserPrefs.currentLevel < Constants.LEVEL_EIGHTEEN)
         {
 			UserPrefs.currentLevel++;
         }
@@ -177,7 +177,7 @@ public class LevelCompleteListener : MonoBehaviour
     /// </summary>
     private void UnlockNextEpisode()
     {
-        if (UserPrefs.currentLevel >= 18)
+        if (UserPrefs.currentLevel >= Constants.levelsPerEpisode)
         {
             Debug.Log("Next Episode Unlocked");
             if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length)
@@ -198,7 +198,7 @@ public class LevelCompleteListener : MonoBehaviour
     /// </summary>
     private void setMissionType()
     {
-        if (UserPrefs.currentLevel == 0)
+        if (UserPrefs.currentLevel == Constants.LEVEL_ONE)
         {
             Constants.currentLevelType = Constants.LevelType.SHOUTING_MAN_KILLING;
         }

@@ -76,7 +76,7 @@ public class LevelExitListener : MonoBehaviour
 
 	//Set the MissionType for the level to Restart
 	private void setMissionType() {
-		if(UserPrefs.currentLevel == 0) {
+		if(UserPrefs.currentLevel == Constants.LEVEL_ONE) {
 			Constants.currentLevelType = Constants.LevelType.SHOUTING_MAN_KILLING;
 
 		}

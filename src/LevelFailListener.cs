@@ -93,7 +93,7 @@ public class LevelFailListener : MonoBehaviour
     /// </summary>
     private void ShowSkipMenu()
     {
-        if (UserPrefs.currentLevel + 1 > 18)
+        if (UserPrefs.currentLevel + 1 > Constants.levelsPerEpisode)
         {
 			// Past the last level, the skip screen is shown only when a next episode exists and is
 			// still locked.
@@ -123,14 +123,14 @@ public class LevelFailListener : MonoBehaviour
 
     private void NextLevel()
     {
-		if (UserPrefs.currentLevel + 1 >= 18) {
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode) {
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode] = true;
 
 				// The episode is advanced and the progress saved before the next scene is chosen,
 				// so the new episode is stored even if loading is interrupted.
 				UserPrefs.currentEpisode++;
-				UserPrefs.currentLevel = 0;
+				UserPrefs.currentLevel = Constants.LEVEL_ONE;
 
 				UserPrefs.Save ();
 
@@ -170,7 +170,7 @@ public class LevelFailListener : MonoBehaviour
 
     private void UnlockNextEpisode()
     {
-        if (UserPrefs.currentLevel >= 18)
+        if (UserPrefs.currentLevel >= Constants.levelsPerEpisode)
         {
             Debug.Log("Next Episode Unlocked");
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length)
@@ -185,7 +185,7 @@ public class LevelFailListener : MonoBehaviour
 
     private void setMissionType()
     {
-        if (UserPrefs.currentLevel == 0)
+        if (UserPrefs.currentLevel == Constants.LEVEL_ONE)
         {
             Constants.currentLevelType = Constants.LevelType.SHOUTING_MAN_KILLING;
         }

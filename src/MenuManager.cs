@@ -22,7 +22,7 @@ public class MenuManager : SingeltonBase<MenuManager>
 				WolfSelectionScript.instance.Init ();
 			}
 		} else {
-			if (UserPrefs.currentLevel == 0)
+			if (UserPrefs.currentLevel == Constants.LEVEL_ONE)
 				Constants.currentLevelType = Constants.LevelType.SHOUTING_MAN_KILLING;
 			Variables.currentMissionCount = Constants.totalFoodPerLevel[UserPrefs.currentEpisode - 1, UserPrefs.currentLevel];
 			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.GameState.LOADING);

@@ -56,7 +56,7 @@ public class Player : MonoBehaviour {
 
 				// Only level 0 keeps the tutorial popup visible; NavigatePlayer hides it on the
 				// first non-zero input.
-				if(UserPrefs.currentLevel != 0)
+				if(UserPrefs.currentLevel != Constants.LEVEL_ONE)
 				{
 					TutorialpopUp.SetActive(false);
 				}
@@ -122,7 +122,7 @@ public class Player : MonoBehaviour {
 			}
 			
 			
-			if(UserPrefs.currentLevel == 0)
+			if(UserPrefs.currentLevel == Constants.LEVEL_ONE)
 			{
 				if( x != 0.00 || y != 0.00)
 				{

@@ -260,7 +260,7 @@ public class PlayerController : Player
             GetComponent<Animator>().SetBool("IsHit", true);
             // IsHit is raised for only 0.1 s.
             Invoke("ResetHit", 0.1f);
-            if (UserPrefs.currentLevel == 8 || UserPrefs.currentLevel == 14 || UserPrefs.currentLevel == 16 || UserPrefs.currentLevel == 17)//lower dmg for these levels
+            if (UserPrefs.currentLevel == Constants.LEVEL_NINE || UserPrefs.currentLevel == Constants.LEVEL_FIFTEEN || UserPrefs.currentLevel == Constants.LEVEL_SEVENTEEN || UserPrefs.currentLevel == Constants.LEVEL_EIGHTEEN)//lower dmg for these levels
                 healthBar.GetComponent<UnityEngine.UI.Image>().fillAmount = healthBar.GetComponent<UnityEngine.UI.Image>().fillAmount - 0.06f;
             else
                 healthBar.GetComponent<UnityEngine.UI.Image>().fillAmount = healthBar.GetComponent<UnityEngine.UI.Image>().fillAmount - 0.08f;

@@ -25,7 +25,7 @@ public class TutorialDetector : MonoBehaviour
         // Needs a Radar in the scene when Awake runs.
         GameObject.FindObjectOfType<Radar>().enabled = false;
         
-        if(UserPrefs.currentLevel == 0)
+        if(UserPrefs.currentLevel == Constants.LEVEL_ONE)
         {
             AttackButtonImage = GameObject.Find("AttackNowImage").GetComponent<Image>();
             t = GameObject.Find("AttackNowText").GetComponent<Text>();
@@ -39,7 +39,7 @@ public class TutorialDetector : MonoBehaviour
     void EnableRadar()
     {
         GameObject.FindObjectOfType<Radar>().enabled = true;
-        if (UserPrefs.currentLevel == 1)
+        if (UserPrefs.currentLevel == Constants.LEVEL_TWO)
         {
             // The radar hint shows only on level 1 and hides after 2.5 seconds.
             GameObject.Find("RadarImage").GetComponent<Image>().enabled = true;
@@ -71,7 +71,7 @@ public class TutorialDetector : MonoBehaviour
 
     void OnTriggerStay(Collider collide)
     {
-        if(UserPrefs.currentLevel == 0 && i ==0 && collide.gameObject.CompareTag("Enemy"))
+        if(UserPrefs.currentLevel == Constants.LEVEL_ONE && i ==0 && collide.gameObject.CompareTag("Enemy"))
         {
             
             i++;
@@ -83,7 +83,7 @@ public class TutorialDetector : MonoBehaviour
         }
 
         // Repeats on every stay frame near a dead enemy, so each frame queues another DisableJump.
-        if(UserPrefs.currentLevel == 1 && collide.gameObject.CompareTag("Enemy"))
+        if(UserPrefs.currentLevel == Constants.LEVEL_TWO && collide.gameObject.CompareTag("Enemy"))
         {
             if(collide.gameObject.GetComponent<EnemyHealth>().checkDeath()){
                 JumpButtonImage.enabled = true;

@@ -9,7 +9,7 @@ public class enemyDirection : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // The marker is shown only on levels 1 to 4. From level 5 on it stays inactive.
-        if(UserPrefs.currentLevel > 4)
+        if(UserPrefs.currentLevel > Constants.LEVEL_FIVE)
         {
             gameObject.transform.GetChild(0).gameObject.SetActive(false);
             isActive = false;
