@@ -141,27 +141,27 @@ public class EnemyHealth : MonoBehaviour {
 
 		// The first matching name picks the sound index, and matching is case-sensitive.
 		if (collide.name.Contains ("SHEEP")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(0);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Sheep);
 		} else if (collide.name.Contains ("COW")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(1);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Cow);
 		} else if (collide.name.Contains ("CHICKEN")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(2);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Chicken);
 		} else if (collide.name.Contains ("GOAT")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(3);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Goat);
 		} else if (collide.name.Contains ("Deer")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(4);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Deer);
 		} else if (collide.name.Contains ("Eagle")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(5);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Eagle);
 		} else if (collide.name.Contains ("Bear")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(6);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Bear);
 		} else if (collide.name.Contains ("Hare")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(7);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Hare);
 		} else if (collide.name.Contains ("Buffalo")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(8);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Buffallo);
 		} else if (collide.name.Contains ("PIG")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(9);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Pig);
 		} else if (collide.name.Contains ("Stag")) {
-			SingeltonBase<SoundManager>.Instance.playAnimalSound(10);
+			SingeltonBase<SoundManager>.Instance.playAnimalSound(AnimalSounds.Stag);
 		} 
 	}
 }

@@ -242,7 +242,7 @@ public class EventHandler : MonoBehaviour
     {
         if (spellConsume)
         {
-            if (spellID.Equals(0))
+            if (spellID.Equals(Constants.FIRE_SPELL_ID))
             {
                 if (UserPrefs.fireSpellCounter > 0)
                 {
@@ -250,7 +250,7 @@ public class EventHandler : MonoBehaviour
                     fireSpellCounter.text = UserPrefs.fireSpellCounter.ToString();
                 }
             }
-            else if (spellID.Equals(1))
+            else if (spellID.Equals(Constants.THUNDER_SPELL_ID))
             {
                 if (UserPrefs.thunderSpellCounter > 0)
                 {
@@ -261,12 +261,12 @@ public class EventHandler : MonoBehaviour
         }
         else
         {
-            if (spellID.Equals(0))
+            if (spellID.Equals(Constants.FIRE_SPELL_ID))
             {
                 UserPrefs.fireSpellCounter += 1;
                 fireSpellCounter.text = UserPrefs.fireSpellCounter.ToString();
             }
-            else if(spellID.Equals(1))
+            else if(spellID.Equals(Constants.THUNDER_SPELL_ID))
             {
                 UserPrefs.thunderSpellCounter += 1;
                 thunderSpellCounter.text = UserPrefs.thunderSpellCounter.ToString();

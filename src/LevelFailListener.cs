@@ -113,7 +113,7 @@ public class LevelFailListener : MonoBehaviour
         {
         	// The fail popup is removed before either coin screen opens over the level.
         	Destroy(GameObject.FindGameObjectWithTag("LevelFail"));
-            if(UserPrefs.totalCoins >=50){
+            if(UserPrefs.totalCoins >=Constants.COINS_TO_SKIP_LEVEL){
                 GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LEVELSKIP);
             }else{
                 GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.OUTOFCOINS);

@@ -84,7 +84,7 @@ public class Player : MonoBehaviour {
 			playerRigidbody = this.GetComponent<Rigidbody>();
 			playerAnimation = new PlayerAnimation(this.GetComponent<Animator>());
 			playerPower = new PlayerPower();
-			playerHealth = new PlayerHealth(20);
+			playerHealth = new PlayerHealth(Constants.PLAYER_TOTAL_HEALTH);
 			controller = this.GetComponent<CharacterController>();
 			runningEffectController= this.GetComponent<PlayerRunningEffectController>();
 			runningEffectController.stopRunEffect();

@@ -52,7 +52,7 @@ public class PlayerHealth
 	/// </summary>
 	public void regenerateHealth() 
 	{
-		if (currentHealth < 20) 
+		if (currentHealth < Constants.PLAYER_TOTAL_HEALTH) 
 		{
 			this.currentHealth = currentHealth + 1;
 		}

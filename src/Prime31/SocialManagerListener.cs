@@ -29,7 +29,7 @@ public class SocialManagerListener : MonoBehaviour
                  // the award survives restarts.
                  if (UserPrefs.gemAwardedOnTwitterShare==false)
                  {
-                     UserPrefs.totalGems = UserPrefs.totalGems + 1;
+                     UserPrefs.totalGems = UserPrefs.totalGems + Constants.TWITTER_SHARE_REWARD;
                      UserPrefs.gemAwardedOnTwitterShare = true;
                      UserPrefs.Save();
                  }
