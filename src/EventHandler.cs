@@ -196,7 +196,7 @@ public class EventHandler : MonoBehaviour
     {
         // Stores a ratio only and does not touch the bar. For example, 30 of 120 gives 0.25. Float
         // division means a total of 0 yields infinity or NaN rather than an exception.
-        updatedPlayerHealth = ((float)currentHealth) / ((float)totalHealth);
+        updatedPlayerHealth = (float)currentHealth / totalHealth;
     }
     public void setPlayerHitTimeStamp()
     {
@@ -219,7 +219,7 @@ public class EventHandler : MonoBehaviour
     }
     public void setEnemyHealth(int currentHealth, int totalHealth)
     {
-        enemyHealthBar.fillAmount = ((float)currentHealth) / ((float)totalHealth);
+        enemyHealthBar.fillAmount = (float)currentHealth / totalHealth;
     }
 
     /*
@@ -525,8 +525,7 @@ public class EventHandler : MonoBehaviour
         {
             secText = "0" + seconds.ToString();
         }
-        string displayText = minText + ":" + secText;
-        GameObject.FindWithTag("lbl_TimeHUD").GetComponent<Text>().text = displayText;
+        GameObject.FindWithTag("lbl_TimeHUD").GetComponent<Text>().text = minText + ":" + secText;
     }
     private void SetBtnImage()
     {

@@ -145,8 +145,7 @@ public class NPCDetectorCougarEdition : MonoBehaviour
     {
         yield return new WaitForSeconds(0.5f);
         Debug.Log("_____---____-___-__-__-_--- BLOODDDD ___--__------_____");
-        GameObject objj = Instantiate(Resources.Load("Effects/BloodSplat"), collide.transform.position + collide.transform.forward * 0.2f, Quaternion.identity) as GameObject;
-        Destroy(objj, 1.5f);
+        Destroy(Instantiate(Resources.Load("Effects/BloodSplat"), collide.transform.position + collide.transform.forward * 0.2f, Quaternion.identity), 1.5f);
     }
 
     void ResetStealthAttack()
@@ -251,7 +250,6 @@ public class NPCDetectorCougarEdition : MonoBehaviour
         else 
         {
             GameObject.FindGameObjectWithTag("Hud").GetComponent<EventHandler>().hideEnemyHealthBar();
-            Vector3 Position = new Vector3(collide.transform.position.x, collide.transform.position.y + 0.5f, collide.transform.position.z);
 
             // Reads GrabedObejctInMouth, which is null when OnTriggerStay calls this, so this line
             // needs something held in the mouth.

@@ -144,10 +144,8 @@ public class SmoothFollow : MonoBehaviour {
 		
 
 		var rotationY = target.eulerAngles.y;
-		var rotationYLocal = target.position.y + height;
 
 		var rotationYLocalFromCamera = transform.eulerAngles.y;
-		var rotationYLocalFromCameraPosition = transform.position.y;
 
 
 		var rotationX = target.eulerAngles.x;

@@ -14,14 +14,12 @@ public class tempScript : MonoBehaviour {
         {
             UnityEngine.UI.Image i = gameObject.GetComponent<UnityEngine.UI.Image>();
             // The fixed 250x200 rect must fit inside img1, or Sprite.Create fails.
-            Sprite newSprite = Sprite.Create(img1, new Rect(0, 0, 250, 200), new Vector2(0.5f, 0.5f));
-            i.sprite = newSprite;
+            i.sprite = Sprite.Create(img1, new Rect(0, 0, 250, 200), new Vector2(0.5f, 0.5f));
         }
         else if (gameObject.name.Equals("img4"))
         {
             UnityEngine.UI.Image i = gameObject.GetComponent<UnityEngine.UI.Image>();
-            Sprite newSprite = Sprite.Create(img4, new Rect(0, 0, img4.width, img4.height), new Vector2(0.5f, 0.5f));
-            i.sprite = newSprite;
+            i.sprite = Sprite.Create(img4, new Rect(0, 0, img4.width, img4.height), new Vector2(0.5f, 0.5f));
         }
         else if(gameObject.name.Equals("img2"))
         {
@@ -30,8 +28,7 @@ public class tempScript : MonoBehaviour {
 			// current sprite's size.
 			img2.Resize(i.sprite.texture.width, i.sprite.texture.height);
 			img2.Apply();
-            Sprite newSprite = Sprite.Create(img1, new Rect(0, 0, img2.width, img2.height), new Vector2(0.5f, 0.5f));
-            i.sprite = newSprite;
+            i.sprite = Sprite.Create(img1, new Rect(0, 0, img2.width, img2.height), new Vector2(0.5f, 0.5f));
         }
         else if (gameObject.name.Equals("img3"))
         {
@@ -39,8 +36,7 @@ public class tempScript : MonoBehaviour {
             // The rect below is 250x200, so img1 must be at least that large.
             img3.Resize(250, 200);
             img3.Apply();
-            Sprite newSprite = Sprite.Create(img1, new Rect(0, 0, img3.width, img3.height), new Vector2(0.5f, 0.5f));
-            i.sprite = newSprite;
+            i.sprite = Sprite.Create(img1, new Rect(0, 0, img3.width, img3.height), new Vector2(0.5f, 0.5f));
         }
 
 	}

@@ -274,7 +274,7 @@ public class GameplayTests : GameTest
 		Play(2);
 		RunToPrey();
 		Run("click btn_attack", "wait 0.5");
-		GameObject twin = Object.Instantiate(Go("Hare"), Go("Hare").transform.position + Vector3.right, Quaternion.identity) as GameObject;
+		GameObject twin = Object.Instantiate(Go("Hare"), Go("Hare").transform.position + Vector3.right, Quaternion.identity);
 		Run("click GrabButton", "wait 0.3");
 		NPCDetectorCougarEdition jaw = Object.FindObjectOfType<NPCDetectorCougarEdition>();
 		Assert.Equal("Hare", jaw.GrabedObejctInMouth.name);

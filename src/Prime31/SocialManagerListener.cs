@@ -19,8 +19,7 @@ public class SocialManagerListener : MonoBehaviour
 	        }
             else if(name.Equals("btnPostTweet"))
 	        {
-                SocialManagerLocalize dd = GameObject.FindWithTag("TweetField").GetComponent<SocialManagerLocalize>();
-                dd.postTweet();
+                GameObject.FindWithTag("TweetField").GetComponent<SocialManagerLocalize>().postTweet();
                 // Unmute mirrors the mute and happens only when sound is enabled.
                 if (UserPrefs.isSound)
                     SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.UNMUTESOUND);
@@ -36,8 +35,7 @@ public class SocialManagerListener : MonoBehaviour
 	        }
             else if (name.Equals("btnCancelTweet"))
             {
-                SocialManagerLocalize dd = GameObject.FindWithTag("TweetField").GetComponent<SocialManagerLocalize>();
-                dd.hideTwitterDialogue();
+                GameObject.FindWithTag("TweetField").GetComponent<SocialManagerLocalize>().hideTwitterDialogue();
                 if (UserPrefs.isSound)
                     SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.UNMUTESOUND);
                 SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);
