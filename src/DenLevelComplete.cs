@@ -6,7 +6,7 @@ public class DenLevelComplete : MonoBehaviour
     private bool gotObject=false;
     void Start()
     {
-        // A Kid is spawned only in levels 1 and 2, so the Kid checks below find nothing in other
+        // A Kid is spawned only in the second and third levels, so the Kid checks below find nothing in other
         // levels.
         if (UserPrefs.currentLevel == Constants.LEVEL_TWO || UserPrefs.currentLevel == Constants.LEVEL_THREE)
         {

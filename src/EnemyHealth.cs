@@ -106,8 +106,7 @@ public class EnemyHealth : MonoBehaviour {
 				PlayDeathSound(gameObject);
 				Destroy(gameObject,4.5f);
 			}
-			// On levels 0, 6, 11, 15 and 17, kills of objects tagged Animal also count toward the
-			// mission.
+			// On these levels, kills of objects tagged Animal also count toward the mission.
 			if(UserPrefs.currentLevel == Constants.LEVEL_ONE || UserPrefs.currentLevel == Constants.LEVEL_SEVEN
 			   || UserPrefs.currentLevel == Constants.LEVEL_TWELVE ||UserPrefs.currentLevel == Constants.LEVEL_SIXTEEN
 			   || UserPrefs.currentLevel == Constants.LEVEL_EIGHTEEN){

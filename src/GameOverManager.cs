@@ -100,7 +100,7 @@ public class GameOverManager : MonoBehaviour {
 			
 			SingeltonBase<GameManager>.Instance.AddCoins(Constants.CHALLENGE_REWARD);
 			
-			// On levels 0 and 1, stores the player's position, with y fixed to 1, and its heading
+			// On the first two levels, stores the player's position, with y fixed to 1, and its heading
 			// in the LoinGenration statics.
 			if ((UserPrefs.currentLevel == Constants.LEVEL_ONE) || (UserPrefs.currentLevel == Constants.LEVEL_TWO)) {
 				LoinGenration.CrocodilePosition = new Vector3(player.transform.position.x, 1, player.transform.position.z);

@@ -40,7 +40,7 @@ public class LevelCompleteListener : MonoBehaviour
 
         manager.GetComponent<PauseResume>().pauseGame();
 
-        // There is no next level after 17, so Next is hidden and Home and Retry are moved to fill
+        // There is no next level after the last, so Next is hidden and Home and Retry are moved to fill
         // the row.
         if (UserPrefs.currentLevel == Constants.LEVEL_EIGHTEEN)
         {

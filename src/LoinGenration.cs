@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Where the player finished levels 0 and 1 (GameOverManager stores it).
+/// Where the player finished the first two levels (GameOverManager stores it).
 /// </summary>
 public static class LoinGenration {
 	public static Vector3 CrocodilePosition;

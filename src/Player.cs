@@ -54,7 +54,7 @@ public class Player : MonoBehaviour {
 
 				TutorialpopUp = GameObject.Find("JoystickPopup");
 
-				// Only level 0 keeps the tutorial popup visible; NavigatePlayer hides it on the
+				// Only the first level keeps the tutorial popup visible; NavigatePlayer hides it on the
 				// first non-zero input.
 				if(UserPrefs.currentLevel != Constants.LEVEL_ONE)
 				{

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows tutorial hints: an attack hint on level 0 and a radar and jump hint on level 1. The radar
+/// Shows tutorial hints: an attack hint on the first level and a radar and jump hint on the second. The radar
 /// is kept off until gameplay begins.
 /// </summary>
 public class TutorialDetector : MonoBehaviour
@@ -14,7 +14,7 @@ public class TutorialDetector : MonoBehaviour
     Text t;
 
     /// <summary>
-    /// Counts attack hints shown. On level 0 only the first enemy contact shows one.
+    /// Counts attack hints shown. On the first level only the first enemy contact shows one.
     /// </summary>
     int i;
 	bool call;
@@ -41,7 +41,7 @@ public class TutorialDetector : MonoBehaviour
         GameObject.FindObjectOfType<Radar>().enabled = true;
         if (UserPrefs.currentLevel == Constants.LEVEL_TWO)
         {
-            // The radar hint shows only on level 1 and hides after 2.5 seconds.
+            // The radar hint shows only on the second level and hides after 2.5 seconds.
             GameObject.Find("RadarImage").GetComponent<Image>().enabled = true;
             GameObject.Find("RadarText").GetComponent<Text>().enabled = true;
             Invoke("DisbaleRadarTutorial", 2.5f);
@@ -62,8 +62,8 @@ public class TutorialDetector : MonoBehaviour
         {
             call = true;
             Invoke("EnableRadar", 2f);
-            // The jump hint objects are found here as well, so on levels other than 0 they are
-            // found once gameplay starts.
+            // The jump hint objects are found here as well, so on levels other than the first
+            // they are found once gameplay starts.
             JumpButtonImage = GameObject.Find("JumpNowImage").GetComponent<Image>();
             jumpText = GameObject.Find("JumpNowText").GetComponent<Text>();
         }

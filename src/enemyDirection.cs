@@ -8,7 +8,7 @@ public class enemyDirection : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        // The marker is shown only on levels 1 to 4. From level 5 on it stays inactive.
+        // The marker is shown only up to the fifth level. From the sixth on it stays inactive.
         if(UserPrefs.currentLevel > Constants.LEVEL_FIVE)
         {
             gameObject.transform.GetChild(0).gameObject.SetActive(false);
