@@ -51,16 +51,16 @@ public class LevelRateUsListener : MonoBehaviour
         }
         else
         {
-            string stars = name;
+            string buttonName = name;
             // The last character of the button name gives the star count: a name ending in 4 fills
             // Image1 to Image4, and a non-digit gives -1, filling none.
-            int numOfStarScored = (int)(char.GetNumericValue(stars[stars.Length - 1]));
+            int numOfStarScored = (int)(char.GetNumericValue(buttonName[buttonName.Length - 1]));
             for (int count = 1; count <= numOfStarScored; count++)
             {
-                string imageCount = "Image" + count;
+                string imageName = "Image" + count;
                 // The stars panel needs children named Image1 up to the highest star, or FindChild
                 // returns null and this throws.
-                starsPanel.transform.FindChild(imageCount).gameObject.GetComponent<UnityEngine.UI.Toggle>().isOn = true;
+                starsPanel.transform.FindChild(imageName).gameObject.GetComponent<UnityEngine.UI.Toggle>().isOn = true;
             }
             // Only the first rating opens the store; later ratings just fill stars and save.
             if (!UserPrefs.isRatesUS)

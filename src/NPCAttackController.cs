@@ -7,11 +7,11 @@ using UnityEngine;
 public class NPCAttackController : MonoBehaviour {
 	private Animator anim;
 	
-	bool getHit=false;
+	bool hasHitPlayer=false;
 	float runSpeed=0.0075f;
 	// Use this for initialization
 	void Start () {
-		getHit=false;
+		hasHitPlayer=false;
 		anim=gameObject.GetComponent<Animator>();
 	}
 
@@ -73,9 +73,9 @@ public class NPCAttackController : MonoBehaviour {
 
 			} else {
 				SetAttackAnim();
-				// getHit allows a single health loss per visit; it resets only on trigger exit.
-				if(getHit==false){
-					getHit=true;
+				// hasHitPlayer allows a single health loss per visit; it resets only on trigger exit.
+				if(hasHitPlayer==false){
+					hasHitPlayer=true;
 					collide.gameObject.GetComponent<PlayerController>().setHealth();
 				}
 				
@@ -87,7 +87,7 @@ public class NPCAttackController : MonoBehaviour {
 	}
 	void OnTriggerExit(Collider collide){
 		if (collide.gameObject.CompareTag ("Player")) {
-			getHit = false;
+			hasHitPlayer = false;
 			SetIdleAnim ();
 			// The animator switches off two seconds after the player's exit, unless something
 			// re-enters, since the Invoke is not cancelled.

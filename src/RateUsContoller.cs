@@ -19,10 +19,10 @@ public class RateUsContoller: MonoBehaviour
     public void BtnOnClick()
     {
 
-        string BtntagOfPlayer = this.name;
+        string buttonName = this.name;
         // The star count is the last character of this button's name, so "Star3" gives 3. A
         // non-digit gives -1, and then no star changes.
-        int BtnNumber = (int)char.GetNumericValue(BtntagOfPlayer[BtntagOfPlayer.Length - 1]);
+        int BtnNumber = (int)char.GetNumericValue(buttonName[buttonName.Length - 1]);
         // Both panels name their stars "Image1" to "ImageN". The first N filled stars are shown
         // and the matching empty ones hidden.
         for (int i = 1; i <= BtnNumber; i++)

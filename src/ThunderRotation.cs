@@ -46,9 +46,9 @@ public class ThunderRotation : MonoBehaviour {
 		change = true;
 	}
 
-    public void setIsThunderActive(bool dec)
+    public void setIsThunderActive(bool isActive)
     {
-        isThunderActive = dec;
+        isThunderActive = isActive;
         if (isThunderActive)
         {
             InvokeRepeating("playThunderSound", 0, 4);

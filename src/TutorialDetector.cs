@@ -11,24 +11,24 @@ public class TutorialDetector : MonoBehaviour
     Image JumpButtonImage;
 
     Text jumpText;
-    Text t;
+    Text attackText;
 
     /// <summary>
     /// Counts attack hints shown. On the first level only the first enemy contact shows one.
     /// </summary>
-    int i;
-	bool call;
+    int attackHintCount;
+	bool gameplayStarted;
     // Use this for initialization
     void Awake()
     {
-        i = 0; //number of attacks count
+        attackHintCount = 0; //number of attacks count
         // Needs a Radar in the scene when Awake runs.
         GameObject.FindObjectOfType<Radar>().enabled = false;
         
         if(UserPrefs.currentLevel == Constants.LEVEL_ONE)
         {
             AttackButtonImage = GameObject.Find("AttackNowImage").GetComponent<Image>();
-            t = GameObject.Find("AttackNowText").GetComponent<Text>();
+            attackText = GameObject.Find("AttackNowText").GetComponent<Text>();
             JumpButtonImage = GameObject.Find("JumpNowImage").GetComponent<Image>();
             jumpText = GameObject.Find("JumpNowText").GetComponent<Text>();
 
@@ -56,11 +56,11 @@ public class TutorialDetector : MonoBehaviour
 
 	// Update is called once per frame
 	void Update () {
-        // call makes this run once, on the first frame the game is in GAMEPLAY. The radar turns on
-        // 2 seconds later.
-        if (!call && SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY)
+        // gameplayStarted makes this run once, on the first frame the game is in GAMEPLAY. The radar
+        // turns on 2 seconds later.
+        if (!gameplayStarted && SingeltonBase<GameManager>.Instance.GetCurrentGameState() == GameManager.GameState.GAMEPLAY)
         {
-            call = true;
+            gameplayStarted = true;
             Invoke("EnableRadar", 2f);
             // The jump hint objects are found here as well, so on levels other than the first
             // they are found once gameplay starts.
@@ -71,13 +71,13 @@ public class TutorialDetector : MonoBehaviour
 
     void OnTriggerStay(Collider collide)
     {
-        if(UserPrefs.currentLevel == Constants.LEVEL_ONE && i ==0 && collide.gameObject.CompareTag("Enemy"))
+        if(UserPrefs.currentLevel == Constants.LEVEL_ONE && attackHintCount ==0 && collide.gameObject.CompareTag("Enemy"))
         {
             
-            i++;
+            attackHintCount++;
             
             AttackButtonImage.enabled = true;
-            t.enabled = true;
+            attackText.enabled = true;
             
             Invoke("DisableNow", 2.5f);
         }
@@ -96,7 +96,7 @@ public class TutorialDetector : MonoBehaviour
     void DisableNow()
     {
         AttackButtonImage.enabled = false;
-        t.enabled = false;
+        attackText.enabled = false;
     }
 
     void DisableJump()

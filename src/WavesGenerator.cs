@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class WavesGenerator : MonoBehaviour
 {
-    private Vector3[] baseHeight;
+    private Vector3[] baseVertices;
     float scale = 10f;
     float speed = 1f;
 
@@ -11,17 +11,17 @@ public class WavesGenerator : MonoBehaviour
         Mesh mesh = GetComponent<MeshFilter>().mesh;
         // The rest pose is captured once, and offsets are always applied to it, so the waves never
         // build up from frame to frame.
-        if(baseHeight == null)
+        if(baseVertices == null)
         {
-            baseHeight = mesh.vertices;
+            baseVertices = mesh.vertices;
         }
-        Vector3[] vertices = new Vector3[baseHeight.Length];
+        Vector3[] vertices = new Vector3[baseVertices.Length];
 
         for(int i = 0; i < vertices.Length; i++)
         {
-            Vector3 vertex = baseHeight[i];
+            Vector3 vertex = baseVertices[i];
             // The phase comes from x+y+z, so vertices with equal coordinate sums rise together.
-            vertex.y += Mathf.Sin(Time.time * speed + baseHeight[i].x + baseHeight[i].y + baseHeight[i].z) * scale;
+            vertex.y += Mathf.Sin(Time.time * speed + baseVertices[i].x + baseVertices[i].y + baseVertices[i].z) * scale;
             vertices[i] = vertex;
         }
         mesh.vertices = vertices;

@@ -4,7 +4,7 @@ public class enemyDirection : MonoBehaviour {
 
     public bool isActive;
     private bool getEnemy;
-    private GameObject temp;
+    private GameObject targetEnemy;
 
     // Use this for initialization
     void Start () {
@@ -24,11 +24,11 @@ public class enemyDirection : MonoBehaviour {
 	void FixedUpdate () {
         if(isActive)
         {
-            if(temp == null)
+            if(targetEnemy == null)
             {
                 // The child arrow stays hidden until an enemy is found.
                 gameObject.transform.GetChild(0).gameObject.SetActive(false);
-                temp = LookForEnemy();
+                targetEnemy = LookForEnemy();
             }
             // Carrying something in the mouth takes priority, and the marker then points at the
             // den.
@@ -36,19 +36,19 @@ public class enemyDirection : MonoBehaviour {
             {
                 transform.LookAt(GameObject.FindGameObjectWithTag("Den").transform.position);
             }
-            else if(temp != null)
+            else if(targetEnemy != null)
             {
                 if(!gameObject.transform.GetChild(0).gameObject.activeInHierarchy)
                 {
                     gameObject.transform.GetChild(0).gameObject.SetActive(true);
                 }
-                if(!temp.GetComponent<EnemyHealth>().checkDeath())
+                if(!targetEnemy.GetComponent<EnemyHealth>().checkDeath())
                 {
-                    transform.LookAt(temp.transform.position);
+                    transform.LookAt(targetEnemy.transform.position);
                 }
                 else
                 {
-                    temp = LookForEnemy();
+                    targetEnemy = LookForEnemy();
                 }
             }
         }
