@@ -2,7 +2,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using S = GameManager.GameState;
+using GS = GameManager.GameState;
 
 public class MenuTests : GameTest
 {
@@ -37,13 +37,13 @@ public class MenuTests : GameTest
 		UserPrefs.playerID = 2;
 		UserPrefs.Save();
 		Run("click btn_Start");
-		Assert.Equal(S.VEHICLESELECTIONMENU, State);
+		Assert.Equal(GS.VEHICLESELECTIONMENU, State);
 		Assert.Equal(Pos("CamViewPos"), Pos("Wolf_3"));
 		Assert.Equal(Pos("WolfPos1"), Pos("Wolf_1"));
 		Run("wait 5");
 		Assert.Equal(Pos("PlayerSelectionCamPos"), Camera.main.transform.position);
 		Run("click btn_Back", "wait 5");
-		Assert.Equal(S.MAINMENU, State);
+		Assert.Equal(GS.MAINMENU, State);
 		Assert.Equal(2, PlayerPrefs.GetInt("playerID", -1));
 		Assert.Equal(Pos("Position01"), Camera.main.transform.position);
 		Assert.NotNull(Go("btn_Start"));
@@ -125,7 +125,7 @@ public class MenuTests : GameTest
 		UserPrefs.Save();
 		Run("click btn_Start", "click btn_Skin2", "click btn_Play");
 		Assert.Equal(0, PlayerPrefs.GetInt("playerID", -1));
-		Assert.Equal(S.LOADING, State);
+		Assert.Equal(GS.LOADING, State);
 		Run("wait 1.1");
 		Assert.Equal("WolfGame_Play", Application.loadedLevelName);
 		Assert.Equal(2, UserPrefs.currentLevel);
@@ -175,15 +175,15 @@ public class MenuTests : GameTest
 		UserPrefs.totalCoins = 399;
 		UserPrefs.Save();
 		Run("click btn_Start", "click btn_Skin1", "click btn_Buy", "click btn_Yes");
-		Assert.Equal(S.OUTOFCOINS, State);
+		Assert.Equal(GS.OUTOFCOINS, State);
 		Assert.NotNull(GameObject.FindWithTag("LevelOutOfCoins"));
 		Assert.NotNull(GameObject.FindWithTag("BuyPopup"));
 		Assert.Equal(399, UserPrefs.totalCoins);
 		Assert.False(UserPrefs.playerUnlockArray[1]);
 		Assert.Equal("btn_Back is not clickable\n", Run("click btn_Back").Replace("\r", ""));
-		Assert.Equal(S.OUTOFCOINS, State);
+		Assert.Equal(GS.OUTOFCOINS, State);
 		Run("click btn_Cancel");
-		Assert.Equal(S.VEHICLESELECTIONMENU, State);
+		Assert.Equal(GS.VEHICLESELECTIONMENU, State);
 		Assert.Null(GameObject.FindWithTag("LevelOutOfCoins"));
 		Assert.True(Go("btn_Back").GetComponent<Button>().interactable);
 		Run("click btn_Close");

@@ -11,11 +11,11 @@ using Object = UnityEngine.Object;
 // helpers; the world's objects are in host/World.cs.
 public class WorldTests : GameTest
 {
-	static GameObject O(string name) => GameObject.Find(name);
-	static T Get<T>(string name) where T : Component => O(name).GetComponent<T>();
-	static Transform T(string name) => O(name).transform;
+	static GameObject Find(string name) => GameObject.Find(name);
+	static T Get<T>(string name) where T : Component => Find(name).GetComponent<T>();
+	static Transform TransformOf(string name) => Find(name).transform;
 	static Transform Wolf => GameObject.FindWithTag("Player").transform;
-	static RAINMemory Mind(string name) => O(name).GetComponentInChildren<AIRig>().AI.WorkingMemory;
+	static RAINMemory Mind(string name) => Find(name).GetComponentInChildren<AIRig>().AI.WorkingMemory;
 	static GameObject Target(string name) => Mind(name).GetItem<GameObject>("Target");
 	static AudioSource Effects => SingeltonBase<SoundManager>.Instance.GetComponents<AudioSource>()[1];
 	static float Alpha(string name) => Get<CanvasGroup>(name).alpha;
@@ -24,7 +24,7 @@ public class WorldTests : GameTest
 	static void Set(Animator a, params string[] on) { foreach (string b in on) a.SetBool(b, true); }
 	// Moves the wolf (to an object, offset) and lets 0.1 s run.
 	void Go(Vector3 p) { Wolf.position = p; Run("wait 0.1"); }
-	void Put(string name, float dx = 0, float dz = 0) => Go(T(name).position + new Vector3(dx, 0, dz));
+	void Put(string name, float dx = 0, float dz = 0) => Go(TransformOf(name).position + new Vector3(dx, 0, dz));
 
 	// The menu loads the gameplay a second after Play; Load returns after the scene's first frame (Start).
 	void Load()
@@ -41,7 +41,7 @@ public class WorldTests : GameTest
 	{
 		Play();
 		Run("send LevelEvents BreakableObjectsFunc");
-		ScoreManager.AddScore(O("VasoB"));
+		ScoreManager.AddScore(Find("VasoB"));
 		Assert.Equal(new[] { "+ 500 Points", "500" }, new[] { Get<Text>("lbl_EventDescription").text, Get<Text>("lbl_PointsHUD").text });
 		Assert.True(Alpha("bg_Event") == 1 && PlayerPrefs.GetInt("totalScore") == 500);
 		Run("wait 2.1");
@@ -54,14 +54,14 @@ public class WorldTests : GameTest
 	{
 		Play();
 		Run("wait 0.5");
-		Assert.Equal(3.5f, T("ScoreText").position.y, 1);
+		Assert.Equal(3.5f, TransformOf("ScoreText").position.y, 1);
 		Assert.Equal(0.5f, Get<TextMesh>("ScoreText").color.a, 1);
 		Run("wait 1.6", "send LevelEvents BreakableObjectsFunc");
-		Assert.Null(O("ScoreText"));
-		foreach (GameObject g in new[] { O("Rat"), Object.Instantiate(O("VasoB")), O("BreakableObjects") })
+		Assert.Null(Find("ScoreText"));
+		foreach (GameObject g in new[] { Find("Rat"), Object.Instantiate(Find("VasoB")), Find("BreakableObjects") })
 			ScoreManager.AddScore(g);
 		Assert.Equal(100, UserPrefs.totalScore);
-		ScoreManager.AddScore(O("Bottle"));
+		ScoreManager.AddScore(Find("Bottle"));
 		Assert.Equal(110, UserPrefs.totalScore);
 	}
 
@@ -75,7 +75,7 @@ public class WorldTests : GameTest
 		Assert.Equal(0.8f, Hud.playerHealthBar.fillAmount, 3);
 		Assert.Equal(1f, Alpha("TutorialPanel"));
 		Assert.Contains("btn_Trigger [ride-on-whale-up]", Run("show", "click btn_Trigger"));
-		Assert.Equal(T("Whale"), Wolf.parent);
+		Assert.Equal(TransformOf("Whale"), Wolf.parent);
 		Assert.Contains("not clickable", Run("send HUD HideTriggerButton", "click btn_Trigger"));
 		Get<CanvasGroup>("bg_Time").alpha = 1;
 		Assert.Contains("lbl_Title: Pick a quest", Run("send HUD stopTimerOnFailure", "show"));
@@ -94,11 +94,11 @@ public class WorldTests : GameTest
 		Variables.areaID = 2;
 		Object.Instantiate(Resources.Load("ChallengeStartCounter"));
 		Run("wait 0.1");
-		Assert.Null(O("Joystick"));
-		CanvasGroup[] steps = O("ChallengeStartCounter(Clone)").GetComponentsInChildren<CanvasGroup>();
+		Assert.Null(Find("Joystick"));
+		CanvasGroup[] steps = Find("ChallengeStartCounter(Clone)").GetComponentsInChildren<CanvasGroup>();
 		for (int i = 0; i < 4; i++, Run("wait 1.5"))
 			Assert.Equal(new[] { i == 0, i == 1, i == 2, i == 3 }, steps.Select(s => s.alpha == 1 && s.GetComponent<Animator>().GetBool("animate")));
-		Assert.True(!O("ChallengeStartCounter(Clone)") && O("Joystick") && Variables.currentChallengeArea == 2);
+		Assert.True(!Find("ChallengeStartCounter(Clone)") && Find("Joystick") && Variables.currentChallengeArea == 2);
 		Assert.Contains("No challenges for area 2", output.ToString());
 	}
 
@@ -110,19 +110,19 @@ public class WorldTests : GameTest
 		Run("wait 3");
 		Assert.Equal("JetSkiPoint3", Target("JetSki").name);
 		Put("JetSki");
-		Assert.True(T("JetSkiRider").parent == null && Get<StartSwimming>("JetSkiRider").enabled && Get<BoxCollider>("JetSkiRider").enabled);
+		Assert.True(TransformOf("JetSkiRider").parent == null && Get<StartSwimming>("JetSkiRider").enabled && Get<BoxCollider>("JetSkiRider").enabled);
 		Assert.True(Get<Animator>("JetSkiRider").GetBool("Swim") && Mind("JetSkiRider").GetItem<bool>("UnderAttack"));
 		Run("wait 1");
-		Vector3 stopped = T("JetSki").position;
+		Vector3 stopped = TransformOf("JetSki").position;
 		Run("wait 0.5");
-		Assert.Equal(stopped, T("JetSki").position);
+		Assert.Equal(stopped, TransformOf("JetSki").position);
 	}
 
 	[Fact]
 	public void BirdsWalkOffWithin10AndFlyAwayWithin5()
 	{
 		Play();
-		Transform bird = T("Bird");
+		Transform bird = TransformOf("Bird");
 		Animator a = bird.GetComponent<Animator>();
 		Put("Bird", 8, 0);
 		Run("wait 0.2");
@@ -138,7 +138,7 @@ public class WorldTests : GameTest
 		Run("wait 0.4");
 		Assert.True(a.GetBool("IsFly") && bird.position.y > 0 && Vector3.Distance(bird.position, Wolf.position) > 4);
 		Run("wait 14");
-		Assert.Null(O("Bird"));
+		Assert.Null(Find("Bird"));
 	}
 
 	[Fact]
@@ -147,7 +147,7 @@ public class WorldTests : GameTest
 		Play();
 		Put("ShoutingMan", 3, 3);
 		Assert.True(Get<Animator>("ShoutingMan").GetBool("ShoutNow"));
-		Assert.Equal(45f, T("ShoutingMan").eulerAngles.y, 0);
+		Assert.Equal(45f, TransformOf("ShoutingMan").eulerAngles.y, 0);
 		// The front re-routes, unless the wolf is inside the body too.
 		Assert.StartsWith("AnimalPoint", Target("WanderingDeer").name);
 		Mind("WanderingDeer").SetItem<GameObject>("Target", null);
@@ -162,17 +162,17 @@ public class WorldTests : GameTest
 		Assert.False(Get<Animator>("Shark").enabled);
 		Object.FindObjectOfType<SpawnManager>().saveEnemyTransform(new EnemyBO { enemyPosition = new Vector3(-95, 0, 10), enemyRotation = Quaternion.Euler(0, 90, 0) });
 		Run("wait 9.9");
-		Assert.Null(O("Shark(Clone)"));
+		Assert.Null(Find("Shark(Clone)"));
 		Run("wait 0.2");
-		Near(new Vector3(-95, 0, 10), T("Shark(Clone)").position);
-		Near(Vector3.right, T("Shark(Clone)").forward);
+		Near(new Vector3(-95, 0, 10), TransformOf("Shark(Clone)").position);
+		Near(Vector3.right, TransformOf("Shark(Clone)").forward);
 	}
 
 	[Fact]
 	public void ThunderFollowsLightningEvery3sAndSoundsEvery4sWhileActive()
 	{
 		Play();
-		Transform thunder = T("Thunder"), spot = T("LightningPos");
+		Transform thunder = TransformOf("Thunder"), spot = TransformOf("LightningPos");
 		Vector3 a = new Vector3(-75, 35, 40), b = new Vector3(-80, 30, 30);
 		spot.position = a;
 		Run("wait 2.2");
@@ -205,45 +205,45 @@ public class WorldTests : GameTest
 		Assert.False(horn.isPlaying);
 		Run("wait 2", "click btn_Next");
 		Assert.True(horn.isPlaying);
-		Quaternion q = T("Wheel1").rotation;
+		Quaternion q = TransformOf("Wheel1").rotation;
 		Run("wait 0.1");
-		Assert.NotEqual(q, T("Wheel1").rotation);
+		Assert.NotEqual(q, TransformOf("Wheel1").rotation);
 		Put("CarStop");
-		q = T("Wheel1").rotation;
-		Vector3 car = T("Car").position;
+		q = TransformOf("Wheel1").rotation;
+		Vector3 car = TransformOf("Car").position;
 		Run("wait 0.2");
-		Assert.True(q == T("Wheel1").rotation && car == T("Car").position);
+		Assert.True(q == TransformOf("Wheel1").rotation && car == TransformOf("Car").position);
 	}
 
 	[Fact]
 	public void DecorationPropCollectedOnceAndPlacedHomeOnLaterLoads()
 	{
 		Play();
-		Transform bed = T("MermaidBed");
+		Transform bed = TransformOf("MermaidBed");
 		Put("MermaidBed");
-		Assert.True(O("DecorateHomePopup(Clone)") && Effects.clip.name == "Collectible4" && !O("MermaidBedSilhoutte"));
-		Assert.Equal(T("MermaidBedHome").position, bed.position);
+		Assert.True(Find("DecorateHomePopup(Clone)") && Effects.clip.name == "Collectible4" && !Find("MermaidBedSilhoutte"));
+		Assert.Equal(TransformOf("MermaidBedHome").position, bed.position);
 		Assert.False(bed.FindChild("Sparkle").gameObject.activeSelf || bed.GetComponent<BedController>().enabled);
 		Run("wait 3");
 		Assert.True(bed.GetComponent<BedController>().enabled);
-		Object.Destroy(O("DecorateHomePopup(Clone)"));
+		Object.Destroy(Find("DecorateHomePopup(Clone)"));
 		Put("MermaidBedHome");
-		Assert.Null(O("DecorateHomePopup(Clone)"));
+		Assert.Null(Find("DecorateHomePopup(Clone)"));
 		UserPrefs.Load();
 		Application.LoadLevel("WolfGame_Play");
 		Run("wait 0.1");
-		Assert.Equal(T("MermaidBedHome").position, T("MermaidBed").position);
-		Assert.True(Get<BedController>("MermaidBed").enabled && !O("MermaidBedSilhoutte") && O("MirrorSilhoutte"));
-		Assert.NotEqual(T("MirrorHome").position, T("Mirror").position);
+		Assert.Equal(TransformOf("MermaidBedHome").position, TransformOf("MermaidBed").position);
+		Assert.True(Get<BedController>("MermaidBed").enabled && !Find("MermaidBedSilhoutte") && Find("MirrorSilhoutte"));
+		Assert.NotEqual(TransformOf("MirrorHome").position, TransformOf("Mirror").position);
 	}
 
 	[Fact]
 	public void TimedDestroysRagdollVillageAndEventGroups()
 	{
 		Play();
-		Assert.NotNull(O("DustCloud"));
+		Assert.NotNull(Find("DustCloud"));
 		Run("wait 3");
-		Assert.Null(O("DustCloud"));
+		Assert.Null(Find("DustCloud"));
 		DeAttachParent spear = Get<DeAttachParent>("DroppedSpear");
 		Variables.currentMissionCount = 0;
 		spear.ParentNull = true;
@@ -252,18 +252,18 @@ public class WorldTests : GameTest
 		Assert.False(spear.ParentNull);
 		spear.ParentNull = true;
 		Run("wait 0.05");
-		Assert.Null(O("DroppedSpear"));
-		Rigidbody[] bones = O("Ragdoll").GetComponentsInChildren<Rigidbody>();
+		Assert.Null(Find("DroppedSpear"));
+		Rigidbody[] bones = Find("Ragdoll").GetComponentsInChildren<Rigidbody>();
 		Assert.True(bones.All(b => b.isKinematic));
 		Run("hold Space", "wait 0.05", "release Space");
 		Assert.False(bones.Any(b => b.isKinematic) || Get<Animator>("Ragdoll").enabled);
-		Assert.NotNull(O("House1"));
+		Assert.NotNull(Find("House1"));
 		Put("Village");
 		Go(Vector3.zero);
-		Assert.Null(O("House1"));
+		Assert.Null(Find("House1"));
 		Put("Village");
 		Run("send LevelEvents NavMesh2Enabled", "send LevelEvents AIRigEnabled");
-		Assert.True(O("House2") && O("NavMesh2") && O("AIRig1") && O("AIRig2") && !O("NavMesh1"));
+		Assert.True(Find("House2") && Find("NavMesh2") && Find("AIRig1") && Find("AIRig2") && !Find("NavMesh1"));
 		Assert.DoesNotContain("couldn't be called", output.ToString());
 	}
 
@@ -305,7 +305,7 @@ public class WorldTests : GameTest
 	{
 		Load();
 		Run("wait 1");
-		Func<Vector3> slides = () => new Vector3(T("Banner").position.y, T("SidePanel").position.x, T("AnimalDescriptionPanel").position.y);
+		Func<Vector3> slides = () => new Vector3(TransformOf("Banner").position.y, TransformOf("SidePanel").position.x, TransformOf("AnimalDescriptionPanel").position.y);
 		Near(new Vector3(0.5f, -0.17f, 2), slides(), 0.03f);
 		Run("wait 1.1", "send AnimalDescriptionPanel CloseAnimate", "wait 2.1", "send Statue OnBecameInvisible");
 		Near(new Vector3(0, 0.65f, 3), slides());
@@ -316,7 +316,7 @@ public class WorldTests : GameTest
 		Assert.Same(MirrorReflection.m_ReflectionTexture, Get<Camera>("ReflectionCamera").targetTexture);
 		Assert.Equal(fade - 0.02f, Get<MeshRenderer>("FadeSign").material.color.a, 3);
 		Run("send Wolf(Clone) playStealthEffect", "send Wolf(Clone) playSkidEffect", "send Wolf(Clone) stopStealthEffect");
-		Assert.True(O("SkidEffect") && !O("StealthEffect"));
+		Assert.True(Find("SkidEffect") && !Find("StealthEffect"));
 	}
 
 	[Fact]
