@@ -152,7 +152,7 @@ public static class Commands
 		return true;
 	}
 
-	static string V(Vector3 v)
+	static string Format(Vector3 v)
 	{
 		return string.Format(Inv, "({0:F1}, {1:F1}, {2:F1})", v.x, v.y, v.z);
 	}
@@ -171,14 +171,14 @@ public static class Commands
 			// EventHandler.setPreyCount shows this count on the HUD; the health bar shows while the HUD does.
 			s.AppendLine("prey left " + Variables.currentMissionCount);
 			if (wolf != null)
-				s.AppendLine("wolf " + V(wolf.transform.position) + " heading " + wolf.transform.eulerAngles.y.ToString("F0", Inv)
+				s.AppendLine("wolf " + Format(wolf.transform.position) + " heading " + wolf.transform.eulerAngles.y.ToString("F0", Inv)
 					+ (hud != null && hud.playerHealthBar != null ? " | health " + hud.playerHealthBar.fillAmount.ToString("F2", Inv) : ""));
 		}
 		SoundManager sound = Object.FindObjectOfType<SoundManager>();
 		if (sound != null && sound.BackgroundSoundSource != null && sound.BackgroundSoundSource.mute)
 			s.AppendLine("music muted");
 		if (menu && Camera.main != null)
-			s.AppendLine("camera " + V(Camera.main.transform.position));
+			s.AppendLine("camera " + Format(Camera.main.transform.position));
 		s.AppendLine("texts:");
 		foreach (Text t in Object.FindObjectsOfType<Text>())
 			if (Visible(t) && !string.IsNullOrEmpty(t.text))
@@ -205,7 +205,7 @@ public static class Commands
 		foreach (string tag in tags)
 			foreach (GameObject go in GameObject.FindGameObjectsWithTag(tag))
 			{
-				string line = tag + " " + go.name + " " + V(go.transform.position);
+				string line = tag + " " + go.name + " " + Format(go.transform.position);
 				EnemyHealth h = go.GetComponent<EnemyHealth>();
 				if (h != null) line += " health " + h.enemyHealth + "/" + h.TotalHealth;
 				SkinnedMeshRenderer skin = go.GetComponentInChildren<SkinnedMeshRenderer>();

@@ -36,7 +36,7 @@ namespace UnityEngine
 		public float speed = 1f;
 		public string CurrentState { get; private set; }
 
-		Store S
+		Store OwnStore
 		{
 			get
 			{
@@ -55,17 +55,17 @@ namespace UnityEngine
 			}
 		}
 
-		public bool GetBool(string name) { bool v; return S.bools.TryGetValue(name, out v) && v; }
-		public void SetBool(string name, bool value) { S.bools[name] = value; }
-		public float GetFloat(string name) { float v; return S.numbers.TryGetValue(name, out v) ? v : 0f; }
-		public void SetFloat(string name, float value) { S.numbers[name] = value; }
-		public void SetInteger(string name, int value) { S.numbers[name] = value; }
+		public bool GetBool(string name) { bool v; return OwnStore.bools.TryGetValue(name, out v) && v; }
+		public void SetBool(string name, bool value) { OwnStore.bools[name] = value; }
+		public float GetFloat(string name) { float v; return OwnStore.numbers.TryGetValue(name, out v) ? v : 0f; }
+		public void SetFloat(string name, float value) { OwnStore.numbers[name] = value; }
+		public void SetInteger(string name, int value) { OwnStore.numbers[name] = value; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(CurrentState); }
 
 		public void AddStateBehaviour(string state, StateMachineBehaviour behaviour)
 		{
 			List<StateMachineBehaviour> list;
-			if (!S.states.TryGetValue(state, out list)) S.states[state] = list = new List<StateMachineBehaviour>();
+			if (!OwnStore.states.TryGetValue(state, out list)) OwnStore.states[state] = list = new List<StateMachineBehaviour>();
 			list.Add(behaviour);
 		}
 
@@ -76,9 +76,9 @@ namespace UnityEngine
 			string old = CurrentState;
 			CurrentState = next;
 			List<StateMachineBehaviour> list;
-			if (old != null && S.states.TryGetValue(old, out list))
+			if (old != null && OwnStore.states.TryGetValue(old, out list))
 				foreach (StateMachineBehaviour b in list.ToArray()) b.OnStateExit(this, new AnimatorStateInfo(old), 0);
-			if (S.states.TryGetValue(next, out list))
+			if (OwnStore.states.TryGetValue(next, out list))
 				foreach (StateMachineBehaviour b in list.ToArray()) b.OnStateEnter(this, new AnimatorStateInfo(next), 0);
 		}
 	}
