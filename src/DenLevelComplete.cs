@@ -6,8 +6,8 @@ public class DenLevelComplete : MonoBehaviour
     private bool gotObject=false;
     void Start()
     {
-        // A Kid is spawned only in the second and third levels, so the Kid checks below find nothing in other
-        // levels.
+        // A Kid is spawned only in the second and third levels, so the Kid checks below find nothing
+        // in other levels.
         if (UserPrefs.currentLevel == Constants.LEVEL_TWO || UserPrefs.currentLevel == Constants.LEVEL_THREE)
         {
             Instantiate(Resources.Load("Kid"),transform.position,Quaternion.identity);

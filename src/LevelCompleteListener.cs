@@ -40,8 +40,8 @@ public class LevelCompleteListener : MonoBehaviour
 
         manager.GetComponent<PauseResume>().pauseGame();
 
-        // There is no next level after the last, so Next is hidden and Home and Retry are moved to fill
-        // the row.
+        // There is no next level after the last, so Next is hidden and Home and Retry are moved to
+        // fill the row.
         if (UserPrefs.currentLevel == Constants.LEVEL_EIGHTEEN)
         {
             btnNext.GetComponent<Image>().enabled = false;

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows tutorial hints: an attack hint on the first level and a radar and jump hint on the second. The radar
-/// is kept off until gameplay begins.
+/// Shows tutorial hints: an attack hint on the first level and a radar and jump hint on the
+/// second. The radar is kept off until gameplay begins.
 /// </summary>
 public class TutorialDetector : MonoBehaviour
 {
